@@ -27,6 +27,14 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
+        /// Redraws the global network at the angle where it stands, all periods counted.
+        /// </summary>
+        public void drawSN()
+        {
+            drawSN(Program.cloud.sn.actualAngle + Program.cloud.sn.Period * 360);
+        }
+
+        /// <summary>
         /// Rotates the global network to angle p, finds intersections, then redraws.
         /// </summary>
         public void drawSN(double p)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Solver;
 using WindowsFormsApplication1.MyMath;
 
 namespace WindowsFormsApplication1.SNetwork
