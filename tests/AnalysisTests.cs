@@ -87,14 +87,7 @@ namespace WindowsFormsApplication1.Tests
             App.Field<NumericUpDown>("numericIterations").Value = 4;
             App.Field<NumericUpDown>("numericRounds").Value = 3;
 
-            Assert.Equal(2, Parameters.scaleFactor);
-            Assert.Equal(30, Parameters.RowHeight);
-            Assert.Equal(0.002, Parameters.pointDeviation);
-            Assert.Equal(0.003, Parameters.angleDeviation);
-            Assert.Equal(6, Parameters.angleEpsilonInConf);
-            Assert.Equal(10, Parameters.angleOfPseudoStep);
-            Assert.Equal(4, Parameters.iterations);
-            Assert.Equal(3, Parameters.countOfRot);
+            App.AssertOtherSettings();
             Assert.Equal(1080, App.Field<NumericUpDown>("numericUhol").Maximum);
         }
 

@@ -68,6 +68,21 @@ namespace WindowsFormsApplication1.Tests
             return path;
         }
 
+        /// <summary>
+        /// The settings other than the defaults that the tests open or type in.
+        /// </summary>
+        public static void AssertOtherSettings()
+        {
+            Assert.Equal(2, Parameters.scaleFactor);
+            Assert.Equal(30, Parameters.RowHeight);
+            Assert.Equal(0.002, Parameters.pointDeviation);
+            Assert.Equal(0.003, Parameters.angleDeviation);
+            Assert.Equal(6, Parameters.angleEpsilonInConf);
+            Assert.Equal(10, Parameters.angleOfPseudoStep);
+            Assert.Equal(4, Parameters.iterations);
+            Assert.Equal(3, Parameters.countOfRot);
+        }
+
         public const string Triangle =
             "<SNetwork>" +
             "<BSensor X1=\"2\" Y1=\"2\" X2=\"14\" Y2=\"2\" />" +

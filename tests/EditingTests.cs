@@ -21,10 +21,10 @@ namespace WindowsFormsApplication1.Tests
 
             ClickGrid(20, 2);
             ClickGrid(26, 2);
-            App.Field<RadioButton>("radioRSCCW").Checked = true;
+            Program.myForm.radioRSCCW.Checked = true;
             ClickGrid(20, 6);
             ClickGrid(24, 6);
-            App.Field<RadioButton>("radioRSCW").Checked = true;
+            Program.myForm.radioRSCW.Checked = true;
             ClickGrid(30, 6);
             ClickGrid(34, 6);
 

@@ -35,14 +35,7 @@ namespace WindowsFormsApplication1.Tests
             Assert.False(((RSensor)sensors[2]).RotDirection);
             Assert.Equal(new[] { 0, 1, 2 }, sensors.Select(s => s.id));
 
-            Assert.Equal(2, Parameters.scaleFactor);
-            Assert.Equal(30, Parameters.RowHeight);
-            Assert.Equal(0.002, Parameters.pointDeviation);
-            Assert.Equal(0.003, Parameters.angleDeviation);
-            Assert.Equal(6, Parameters.angleEpsilonInConf);
-            Assert.Equal(10, Parameters.angleOfPseudoStep);
-            Assert.Equal(4, Parameters.iterations);
-            Assert.Equal(3, Parameters.countOfRot);
+            App.AssertOtherSettings();
             Assert.Equal(30, App.Field<NumericUpDown>("numericRowHeight").Value);
             Assert.Equal(0.003m, App.Field<NumericUpDown>("numericAngleDeviation").Value);
             Assert.Equal(3, App.Field<NumericUpDown>("numericRounds").Value);
