@@ -14,7 +14,7 @@ namespace WindowsFormsApplication1.Tests
             "<SNetwork>" +
             "<BSensor Y2=\"2\" X2=\"8\" Y1=\"2\" X1=\"2\" />" +
             "<RSensor Y2=\"6\" X2=\"4\" Y1=\"4\" X1=\"4\" O=\"1\" />" +
-            "<RSensor Y2=\"4\" X2=\"12\" Y1=\"4\" X1=\"10\" O=\"0\" />" +
+            "<RSensor Y2=\"4\" X2=\"12\" Y1=\"4\" X1=\"10\" O=\"0\" A=\"30\" />" +
             "<Raster raster=\"2\" /><RowHeight height=\"30\" />" +
             "<PointDeviation value=\"0.002\" /><AngleDeviation value=\"0.003\" />" +
             "<EpsilonConf value=\"6\" /><Pseudostep value=\"10\" />" +
@@ -33,6 +33,7 @@ namespace WindowsFormsApplication1.Tests
             Assert.Equal(8, sensors[0].eTriangleNetPoint.x);
             Assert.True(((RSensor)sensors[1]).RotDirection);
             Assert.False(((RSensor)sensors[2]).RotDirection);
+            Assert.Equal(30, ((RSensor)sensors[2]).DetectAngle);
             Assert.Equal(new[] { 0, 1, 2 }, sensors.Select(s => s.id));
 
             App.AssertOtherSettings();
@@ -70,6 +71,7 @@ namespace WindowsFormsApplication1.Tests
             Assert.Equal(7, Parameters.iterations);
             Assert.Equal(saved.Select(s => s.ToString()), read.Select(s => s.ToString()));
             Assert.Equal(saved.Select(s => s.GetType()), read.Select(s => s.GetType()));
+            Assert.Equal(30, ((RSensor)read[2]).DetectAngle);
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace WindowsFormsApplication1.Graph
         public double angle;
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return angle.GetHashCode() ^ indexEVertex;
         }
         public bool flagVisited = false;
         public int indexOFSpecial = -1;

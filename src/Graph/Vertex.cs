@@ -10,9 +10,7 @@ namespace WindowsFormsApplication1.Graph
         public T Data;
         public override int GetHashCode()
         {
-            // The hash uses reference identity while Equals compares Index, so equal vertices may
-            // hash differently.
-            return base.GetHashCode();
+            return Index;
         }
         public List<Vertex <T>> Edges=new List<Vertex<T>>(10);
         public List<Vertex<T>> ExtraEdges = new List<Vertex<T>>(10);

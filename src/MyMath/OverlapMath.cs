@@ -123,8 +123,9 @@ namespace WindowsFormsApplication1.MyMath
                     double angle1 = Angles.AngleToReachPoint(rs1, rs2.b) % 360;
                     double angle2 = Angles.AngleToReachPoint(rs2, rs1.b) % 360;
                     // With distinct centres, the two sensors coincide only when each needs the
-                    // same angle to point at the other's centre, within angleDeviation.
-                    if (Math.Abs(angle1 - angle2) < Parameters.angleDeviation)
+                    // same angle to point at the other's centre, within angleDeviation either way
+                    // round the circle.
+                    if (Math.Abs(angle1 - angle2) < Parameters.angleDeviation || 360 - Math.Abs(angle1 - angle2) < Parameters.angleDeviation)
                     {
                         MyPoint p1;
                         MyPoint p2;
@@ -275,10 +276,10 @@ namespace WindowsFormsApplication1.MyMath
                         rsrbAngFar = Angles.AngleToReachPoint(rs, far);
                         rsrbAngNear = rsrbAngFar;
                     }
-                    // Endpoint angles under 179 degrees apart mean bs lies on one side of the
-                    // pivot and is met in a single orientation. Otherwise bs passes through the
-                    // pivot and is met at two opposite angles.
-                    if (Math.Abs((rsrbAngNear % 360) - (rsrbAngFar % 360)) < 179)
+                    // Endpoint angles under 179 degrees apart, either way round the circle, mean
+                    // bs lies on one side of the pivot and is met in a single orientation.
+                    // Otherwise bs passes through the pivot and is met at two opposite angles.
+                    if (Math.Abs((rsrbAngNear % 360) - (rsrbAngFar % 360)) < 179 || Math.Abs((rsrbAngNear % 360) - (rsrbAngFar % 360)) > 181)
                     {
                         
                         if (d_bs_b_rs_b < d_rsLenght + deviation &&

@@ -46,7 +46,7 @@ namespace WindowsFormsApplication1.SNetwork
                     if ((ne.sv1.Equals(sv1) && ne.sv2.Equals(sv2)) ||
                          (ne.sv1.Equals(sv2) && ne.sv2.Equals(sv1)))
                     {
-                        if (nv1 == null && ne.nv1 == null) return true;
+                        if (nv1 == null || ne.nv1 == null) return nv1 == ne.nv1;
                         if (nv1.Equals(ne.nv1) && nv2.Equals(ne.nv2)) return true;
                         if (nv1.Equals(ne.nv2) && nv2.Equals(ne.nv1)) return true;
                     }
@@ -153,8 +153,31 @@ namespace WindowsFormsApplication1.SNetwork
                         specialGraph.addEdge(ne.nv1, newVertex);
 
                     }
+                    // The other records on the edges just split move to the part that holds their
+                    // point, so crossings on one edge are chained.
+                    foreach (NewEdges other in neww)
+                    {
+                        if (other == ne) continue;
+                        narrowToPart(ref other.sv1, ref other.sv2, other.sp, ne.sv1, ne.sv2, newVertex);
+                        if (ne.nv1 != null)
+                            narrowToPart(ref other.nv1, ref other.nv2, other.sp, ne.nv1, ne.nv2, newVertex);
+                    }
                 }
             }
+        }
+
+        /// <summary>
+        /// When a–b is the edge v1–v2 that was split at mid, it becomes a–mid or mid–b, whichever
+        /// holds sp.
+        /// </summary>
+        private static void narrowToPart(ref Vertex<SPoint> a, ref Vertex<SPoint> b, SPoint sp, Vertex<SPoint> v1, Vertex<SPoint> v2, Vertex<SPoint> mid)
+        {
+            if (a == null || !((a.Equals(v1) && b.Equals(v2)) || (a.Equals(v2) && b.Equals(v1))))
+                return;
+            if (Distances.distance(a.Data.Location, sp.Location) < Distances.distance(a.Data.Location, mid.Data.Location))
+                b = mid;
+            else
+                a = mid;
         }
 
         /// <summary>

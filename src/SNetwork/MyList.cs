@@ -127,8 +127,8 @@ namespace WindowsFormsApplication1.SNetwork
 
                         // Wrapped runs join the tail and head of List; getListsTogether drops
                         // duplicates, so the joined piece can differ in length from SubList.
-                        List<T> listToZacak = List.GetRange(alleftChange, List.Count() - (alleftChange + 1));
-                        List<T> listToKonec = List.GetRange(0, (alleft + 1) % List.Count);
+                        List<T> listToZacak = List.GetRange(alleftChange, List.Count() - alleftChange);
+                        List<T> listToKonec = List.GetRange(0, alleft - List.Count);
                         List<T> both = MyList<T>.getListsTogether(listToZacak, listToKonec);
                         if (MyList<T>.SameLists(SubList, both))
                             return true;

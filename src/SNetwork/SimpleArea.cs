@@ -40,7 +40,10 @@ namespace WindowsFormsApplication1.SNetwork
         {
             this.V = V;
             VCleared = getFaceWithoutUselessPoints(V);
-            Polygon = getPolygon(V);
+            // The spike tip is looked for on the full cycle first, as trimming runs that share an
+            // owner can cut a spike short; the polygon is made from the trimmed cycle.
+            getPolygon(V);
+            Polygon = getPolygon(VCleared);
             // vyrastok is set only inside getPolygon, so inner or outer is decided only when that
             // pass found a spike; otherwise both stay false.
             if (vyrastok != null)

@@ -58,6 +58,9 @@ namespace WindowsFormsApplication1.XMLwork
                     // Only the exact value "1" sets fleft.
                     fleft = xn.Attributes["O"].Value == "1";
                     ss = new SNetwork.RSensor(X1, Y1, X2, Y2, fleft);
+                    // The detection angle is written only when it is positive.
+                    if (xn.Attributes["A"] != null)
+                        ((SNetwork.RSensor)ss).DetectAngle = Double.Parse(xn.Attributes["A"].Value);
                     sn.AddSensor(ss);
                 }
                 // For each settings element, if it appears more than once the last one wins. If it
