@@ -41,6 +41,7 @@ namespace WindowsFormsApplication1.Drawing
                 x2 = i*20 + 30;
                 y2 = 720;
                 gr.DrawLine(coloredPen, x1, y1, x2, y2);
+                coloredPen.Dispose();
             }
             gr.Dispose();
         }
@@ -61,6 +62,7 @@ namespace WindowsFormsApplication1.Drawing
         }
         public void DrawSensorsOfNetwork(SNetwork.SNetwork sn, bool inters, bool posunn, bool arrows)
         {
+            drawArrows = arrows;
             if (posunn)
             {
                 // Offsets accumulate: the pending pan set by the five-argument overload is added
@@ -161,6 +163,7 @@ namespace WindowsFormsApplication1.Drawing
                 y = (int)(ls.mp.y * m) - posunY;
                 coloredPen = new Pen(Color.Black, 3);
                 gr.DrawEllipse(coloredPen, x - 2, y - 2, 4, 4);
+                coloredPen.Dispose();
             }
             foreach (Intersection l in sn.IntersectionsDynamic)
             {
@@ -169,6 +172,7 @@ namespace WindowsFormsApplication1.Drawing
                 y = (int)(ls.mp.y * m) - posunY;
                 coloredPen = new Pen(Color.Black, 3);
                 gr.DrawEllipse(coloredPen, x - 2, y - 2, 4, 4);
+                coloredPen.Dispose();
             }
         }
         private void DrawOverlaps(SNetwork.SNetwork sn, Graphics gr, double m)
@@ -184,6 +188,7 @@ namespace WindowsFormsApplication1.Drawing
                 y2 = (int)(ls.ls.e.y * m) - posunY;
                 gr.DrawLine(coloredPen, x1, y1, x2, y2);
             }
+            coloredPen.Dispose();
         }
         public void DrawSensor(Sensor s)
         {
@@ -233,15 +238,19 @@ namespace WindowsFormsApplication1.Drawing
             {
                 coloredPen = new Pen(Color.Blue, 3);
                 graphics_1.DrawLine(coloredPen, b.X, b.Y, e.X, e.Y);
+                coloredPen.Dispose();
             }
             if (s is RSensor)
             {
                 coloredPen = new Pen(Color.Red, 3);
                 graphics_1.DrawLine(coloredPen, b.X, b.Y, e.X, e.Y);
+                coloredPen.Dispose();
                 coloredPen = new Pen(Color.Green, 3);//blade
                 graphics_1.DrawEllipse(coloredPen, b.X - 2, b.Y - 2, 4, 4);
+                coloredPen.Dispose();
                 coloredPen = new Pen(Color.Yellow, 3);//koniec
                 graphics_1.DrawEllipse(coloredPen, e.X - 2, e.Y - 2, 4, 4);
+                coloredPen.Dispose();
             }
         }
         public void makeMesh()
@@ -259,11 +268,13 @@ namespace WindowsFormsApplication1.Drawing
                 int pw = paintPanel.Size.Width, ph = paintPanel.Size.Height;
                 graph.Clear(Color.FromArgb(240, 240, 240));
                 
+                if (TriangleNet != null) TriangleNet.Dispose();
                 TriangleNet = new Bitmap(pw, ph);
                 Graphics gr = Graphics.FromImage(TriangleNet);
                 gr.SmoothingMode = SmoothingMode.AntiAlias;
                 
                 drawTraingleNetInGraphic(gr, pw, ph);
+                gr.Dispose();
                 graph.DrawImage(TriangleNet, 0, 0);
             }
             else
@@ -278,6 +289,7 @@ namespace WindowsFormsApplication1.Drawing
         private void drawTraingleNetInGraphic(Graphics gr, int pw, int ph)
         {
             Pen pen = new Pen(Color.Gray, 1);
+            Font font = new Font("Arial", 7);
             int rowHeight = Parameters.RowHeight;
             double conBetwME = Parameters.myconst;
             // rH is the horizontal step of the grid: row height scaled by Parameters.myconst.
@@ -292,15 +304,15 @@ namespace WindowsFormsApplication1.Drawing
                 // the triangles of adjacent rows interlock.
                 double wPosun = odd ? -1 : -2;
                 int j = 0;
-                gr.DrawString(((int)hPosun / rowHeight).ToString(), new Font("Arial", 7), Brushes.Gray, new PointF(0f, hPosun + 2));
+                gr.DrawString(((int)hPosun / rowHeight).ToString(), font, Brushes.Gray, new PointF(0f, hPosun + 2));
                 while (rH * j <= pw - rH)//vykresluje na sirku
                 {
                     // Column numbers are written only along the first row.
                     if (hPosun <= (int)(rowHeight - 2))
-                        gr.DrawString(((int)(j - 1)).ToString(), new Font("Arial", 7), Brushes.Gray, new PointF((int)((j + wPosun) * rH - 6), hPosun + 2));
+                        gr.DrawString(((int)(j - 1)).ToString(), font, Brushes.Gray, new PointF((int)((j + wPosun) * rH - 6), hPosun + 2));
                     j++;
                     if (hPosun <= (int)(rowHeight - 2))
-                        gr.DrawString(((int)(j - 1)).ToString(), new Font("Arial", 7), Brushes.Gray, new PointF((int)((j + wPosun) * rH - 6), hPosun + 2));
+                        gr.DrawString(((int)(j - 1)).ToString(), font, Brushes.Gray, new PointF((int)((j + wPosun) * rH - 6), hPosun + 2));
 
                     // Each pass draws one triangle with its apex on the current row: two slanted
                     // sides down to the next row and the base along it; j advances by two steps
@@ -316,7 +328,8 @@ namespace WindowsFormsApplication1.Drawing
                     gr.DrawLine(pen, (int)((j + wPosun - 1) * rH), hPosun, (int)((j + wPosun) * rH), hPosun - rowHeight);
                 hPosun = hPosun + rowHeight;
             }
-            
+            font.Dispose();
+            pen.Dispose();
 
         }
 
@@ -339,7 +352,7 @@ namespace WindowsFormsApplication1.Drawing
                     drawSimpleArea(sa, gr);
                 }
             }
-            if (!HideSN)
+            if (!HideSN && drawArrows)
             {
                 foreach (SPoint sp in conf.SPs)
                 {
@@ -362,6 +375,7 @@ namespace WindowsFormsApplication1.Drawing
                             gr.DrawLine(coloredPen, x1, y1, x2, y2);
                         }
                     }
+                    coloredPen.Dispose();
                 }
 
             }
@@ -385,7 +399,7 @@ namespace WindowsFormsApplication1.Drawing
                 }
             }
         }
-        private bool drawEdges = true, drawAddConf = true;
+        private bool drawEdges = true, drawAddConf = true, drawArrows = true;
         private void DrawGraph(Graph<SPoint> graph, Graphics graphics_1)
         {
             graphics_1.SmoothingMode = SmoothingMode.AntiAlias;
@@ -400,14 +414,15 @@ namespace WindowsFormsApplication1.Drawing
                 zy = - posunY;
             }
             
+            Font font = new Font("Tahoma", 15);
             foreach (Vertex<SPoint> v in graph.Vertices)
             {
                 x1 = (int)(v.Data.Location.x * m) + zx;
                 y1 = (int)(v.Data.Location.y * m) + zy;
                 if (v.Data.AddedAsEventLocation)
-                    graphics_1.DrawString(v.Index.ToString(), new Font("Tahoma", 15), Brushes.Red, new PointF(x1, y1));
+                    graphics_1.DrawString(v.Index.ToString(), font, Brushes.Red, new PointF(x1, y1));
                 else
-                    graphics_1.DrawString(v.Index.ToString(), new Font("Tahoma", 15), Brushes.Black, new PointF(x1, y1));
+                    graphics_1.DrawString(v.Index.ToString(), font, Brushes.Black, new PointF(x1, y1));
                 // Plain edges are drawn in green and extra edges in brown; vertices added as event
                 // locations are labelled in red.
                 Color neigboorh = Color.Green;
@@ -419,8 +434,7 @@ namespace WindowsFormsApplication1.Drawing
                         x = (int)(v2.Data.Location.x * m) + zx;
                         y = (int)(v2.Data.Location.y * m) + zy;
                         graphics_1.DrawLine(coloredPen, x1, y1, x, y);
-
-                        coloredPen = new Pen(Color.Black, 3);
+                        coloredPen.Dispose();
                     }
                     foreach (Vertex<SPoint> v2 in graph.extraNeighbours(v))
                     {
@@ -428,12 +442,11 @@ namespace WindowsFormsApplication1.Drawing
                         x = (int)(v2.Data.Location.x * m) + zx;
                         y = (int)(v2.Data.Location.y * m) + zy;
                         graphics_1.DrawLine(coloredPen, x1, y1, x, y);
-
-                        coloredPen = new Pen(Color.Black, 3);
+                        coloredPen.Dispose();
                     }
                 }
-                coloredPen = new Pen(Color.Black, 3);
             }
+            font.Dispose();
         }
         private void drawSimpleArea(SimpleArea SArea, Graphics gr)
         {
@@ -468,6 +481,7 @@ namespace WindowsFormsApplication1.Drawing
                 
             // Polygons with fewer than three points are skipped because they enclose no area.
             if (p.Length > 2)gr.FillPolygon(brush, p);
+            brush.Dispose();
 
         }
         public bool writeGraph = true;

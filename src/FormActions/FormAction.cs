@@ -27,6 +27,7 @@ namespace WindowsFormsApplication1.FormActions
                 Program.cloud.actualPathToSN = openFileDialog.FileName;
                 uloz.Available = true;
             }
+            openFileDialog.Dispose();
             // This runs even when the dialog is cancelled, so the current network is marked
             // changed and redrawn either way.
             Program.cloud.sn.changed = true;
@@ -66,6 +67,7 @@ namespace WindowsFormsApplication1.FormActions
                 // Saving runs only after OK, and actualPathToSN is not updated here.
                 XMLWrite.saveNetoworkInFile(Program.cloud.sn, SaveFileDialog.FileName);
             }
+            SaveFileDialog.Dispose();
         }
 
         internal static void drawSN()

@@ -65,9 +65,8 @@ namespace WindowsFormsApplication1.FormActions
             MyPoint bse = new MyPoint(3, 3);
             RSensor rs3 = new RSensor(rs3b, rs3e, true);
             BSensor bs1 = new BSensor(bsb, bse);
-            // Index [0] is always valid, because getOverlap for two RSensors returns a non-empty
-            // array or null.
-            Overlap v = OverlapMath.getOverlap(rs1, rs2)[0];
+            // getOverlap for two RSensors returns a non-empty array or null.
+            Overlap v = OverlapMath.getOverlap(rs1, rs2)?[0];
             Program.cloud.draw.DrawSensor(rs1);
             Program.cloud.draw.DrawSensor(rs2);
             if (v != null)

@@ -196,6 +196,7 @@ namespace WindowsFormsApplication1.Graph
             }
 
             this.Vertices.Remove(v);
+            this.SpecialVertices.Remove(v);
             for( int i = 0; i < 1000; i++)
             {
                 this.matrix[i][id] = false;

@@ -112,6 +112,9 @@ namespace WindowsFormsApplication1.SNetwork
             }
             if (seceToAdd || secbToAdd)
             {
+                // The first block may have rotated back already; the ratio is taken at the event
+                // angle.
+                sn.rotateNetwork(ev.angle);
                 MyPoint lainte = seceToAdd ? over.ls.e : over.ls.b;
 
                 double dist = MyMath.Distances.distance(second.b, lainte);

@@ -30,7 +30,7 @@ namespace WindowsFormsApplication1.SNetwork
         public void clearNetwork()
         {
             actualAngle = 0;
-            Program.cloud.sn.Overlaps.Clear();
+            Overlaps.Clear();
             IntersectionsStatic.Clear();
             IntersectionsDynamic.Clear();
             Sensors.Clear();
@@ -118,7 +118,7 @@ namespace WindowsFormsApplication1.SNetwork
             List<Overlap> retList = new List<Overlap>(5);
             foreach(Overlap ovl in Overlaps)
             {
-                if(Math.Abs(ovl.angle - actualAngle) < Parameters.angleDeviation)
+                if(Math.Abs(ovl.angle - actualAngle) < Parameters.angleDeviation || 360 - Math.Abs(ovl.angle - actualAngle) < Parameters.angleDeviation)
                 {
                     retList.Add(ovl);
                 }
