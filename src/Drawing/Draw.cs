@@ -154,20 +154,17 @@ namespace WindowsFormsApplication1.Drawing
         private void DrawIntersections(SNetwork.SNetwork sn, Graphics gr, double m)
         {
             int x, y;
-            Intersection ls;
             
-            foreach (Intersection l in sn.IntersectionsStatic)
+            foreach (Intersection ls in sn.IntersectionsStatic)
             {
-                ls = (Intersection)l;
                 x = (int)(ls.mp.x * m) - posunX;
                 y = (int)(ls.mp.y * m) - posunY;
                 coloredPen = new Pen(Color.Black, 3);
                 gr.DrawEllipse(coloredPen, x - 2, y - 2, 4, 4);
                 coloredPen.Dispose();
             }
-            foreach (Intersection l in sn.IntersectionsDynamic)
+            foreach (Intersection ls in sn.IntersectionsDynamic)
             {
-                ls = (Intersection)l;
                 x = (int)(ls.mp.x * m) - posunX;
                 y = (int)(ls.mp.y * m) - posunY;
                 coloredPen = new Pen(Color.Black, 3);
@@ -304,15 +301,15 @@ namespace WindowsFormsApplication1.Drawing
                 // the triangles of adjacent rows interlock.
                 double wPosun = odd ? -1 : -2;
                 int j = 0;
-                gr.DrawString(((int)hPosun / rowHeight).ToString(), font, Brushes.Gray, new PointF(0f, hPosun + 2));
+                gr.DrawString((hPosun / rowHeight).ToString(), font, Brushes.Gray, new PointF(0f, hPosun + 2));
                 while (rH * j <= pw - rH)//vykresluje na sirku
                 {
                     // Column numbers are written only along the first row.
-                    if (hPosun <= (int)(rowHeight - 2))
-                        gr.DrawString(((int)(j - 1)).ToString(), font, Brushes.Gray, new PointF((int)((j + wPosun) * rH - 6), hPosun + 2));
+                    if (hPosun <= rowHeight - 2)
+                        gr.DrawString((j - 1).ToString(), font, Brushes.Gray, new PointF((int)((j + wPosun) * rH - 6), hPosun + 2));
                     j++;
-                    if (hPosun <= (int)(rowHeight - 2))
-                        gr.DrawString(((int)(j - 1)).ToString(), font, Brushes.Gray, new PointF((int)((j + wPosun) * rH - 6), hPosun + 2));
+                    if (hPosun <= rowHeight - 2)
+                        gr.DrawString((j - 1).ToString(), font, Brushes.Gray, new PointF((int)((j + wPosun) * rH - 6), hPosun + 2));
 
                     // Each pass draws one triangle with its apex on the current row: two slanted
                     // sides down to the next row and the base along it; j advances by two steps
@@ -425,12 +422,11 @@ namespace WindowsFormsApplication1.Drawing
                     graphics_1.DrawString(v.Index.ToString(), font, Brushes.Black, new PointF(x1, y1));
                 // Plain edges are drawn in green and extra edges in brown; vertices added as event
                 // locations are labelled in red.
-                Color neigboorh = Color.Green;
                 if (drawEdges)
                 {
                     foreach (Vertex<SPoint> v2 in graph.neighbours(v))
                     {
-                        coloredPen = new Pen(neigboorh, 1);
+                        coloredPen = new Pen(Color.Green, 1);
                         x = (int)(v2.Data.Location.x * m) + zx;
                         y = (int)(v2.Data.Location.y * m) + zy;
                         graphics_1.DrawLine(coloredPen, x1, y1, x, y);

@@ -102,10 +102,8 @@ namespace WindowsFormsApplication1.Events
         public static List<Event> getListsTogether(List<Event> List1, List<Event> List2)
         {
             List<Event> FinalListOFEvens = new List<Event>(List1.Count+List2.Count);
-            Event ev;
-            foreach (Event ev1 in List1)
+            foreach (Event ev in List1)
             {
-                ev=ev1;
                 // Duplicates are found with the tolerant Equals; their acters are merged into the
                 // first match and no second copy is added.
                 if (!FinalListOFEvens.Contains(ev))
@@ -118,9 +116,8 @@ namespace WindowsFormsApplication1.Events
                 }
             }
 
-            foreach (Event ev2 in List2)
+            foreach (Event ev in List2)
             {
-                ev=ev2;
                 if (!FinalListOFEvens.Contains(ev))
                 {
                     FinalListOFEvens.Add(ev);

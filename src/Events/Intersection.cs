@@ -68,16 +68,13 @@ namespace WindowsFormsApplication1.Events
         public static List<Intersection> GetListsTogether(List<Intersection> ls1,List<Intersection> ls2)
         {
             List<Intersection> ret = new List<Intersection>(ls1.Count+ls2.Count);
-            Intersection inter;
             foreach(Intersection i in ls1)
             {
-                inter = i;
-                processInters(GetIntersection(inter),ret);
+                processInters(GetIntersection(i),ret);
             }
             foreach(Intersection i in ls2)
             {
-                inter = i;
-                processInters(GetIntersection(inter), ret);
+                processInters(GetIntersection(i), ret);
             }
             return ret;
         }

@@ -53,7 +53,7 @@ namespace WindowsFormsApplication1.FormActions
             // The row uses RowHeight alone, but the column uses RowHeight * myconst, so cells are
             // not square unless myconst is 1.
             int r = (int) Math.Round((double) y / (double) RowHeight, 0);
-            int s = (int) Math.Round((double) (double) x / scalar, 0); // doesnt work with (int)
+            int s = (int) Math.Round((double) x / scalar, 0); // doesnt work with (int)
             bool makeAction = ProcessChosingPoints(r,s);
             if (makeAction)
             {

@@ -54,18 +54,15 @@ namespace WindowsFormsApplication1.Graph
         public Graph<T> copyGraph()
         {
             Graph<T> graphTmp = new Graph<T>();
-            foreach (Vertex<T> vTmp in Vertices)
+            foreach (Vertex<T> v in Vertices)
             {
-                Vertex<T> v = (Vertex<T>)vTmp;
                 graphTmp.addVertex(v.Data);
             }
-            foreach (Vertex<T> vTmp in Vertices)
+            foreach (Vertex<T> v in Vertices)
             {
-                Vertex<T> v = (Vertex<T>)vTmp;
                 graphTmp.addVertex(v.Data);
-                foreach ( Vertex<T> nTmp in v.Edges )
+                foreach (Vertex<T> n in v.Edges)
                 {
-                    Vertex<T> n = (Vertex<T>)nTmp;
                     graphTmp.addVertex(n.Data);
                     // Edges are added by data lookup. Each undirected edge is seen twice, and
                     // addEdge ignores the duplicate.
@@ -99,7 +96,7 @@ namespace WindowsFormsApplication1.Graph
             // Only MyPoint data has a distance; any other type throws.
             if (v1.Data is MyPoint && v2.Data is MyPoint)
             {
-                return Distances.distance((object)v1.Data, (object)v2.Data);
+                return Distances.distance(v1.Data, v2.Data);
             }
             else
                 throw new Exception("Nevhodne volanie metody pre vzdialenost vrcholov - da sa len pre typ dat MyPoint");
@@ -189,9 +186,8 @@ namespace WindowsFormsApplication1.Graph
             {
                 e.Edges.Remove(v);
             }
-            foreach( Vertex<T> vTmp in Vertices)
+            foreach (Vertex<T> ve in Vertices)
             {
-                Vertex<T> ve = (Vertex<T>)vTmp;
                 ve.EdgesWithAngles.Clear();
             }
 
@@ -341,10 +337,8 @@ namespace WindowsFormsApplication1.Graph
         public void dfs(Vertex<T> v, Vertex<T> initial)
         {
             visited.Add(v);
-            foreach (Vertex<T> vTmp in neighbours(v))
+            foreach (Vertex<T> u in neighbours(v))
             {
-                Vertex<T> u = (Vertex<T>)vTmp;
-                
                 // Reaching initial again with more than two vertices on the path closes a cycle.
                 // Requiring more than two keeps a single edge walked there and back from counting
                 // as a cycle.
@@ -374,10 +368,8 @@ namespace WindowsFormsApplication1.Graph
         /// <returns></returns>
         private void checkExistAndAddCycle()
         {
-            bool equals = false;
-            foreach (List<Vertex<T>> cTmp in cycles)
+            foreach (List<Vertex<T>> c in cycles)
             {
-                List<Vertex<T>> c = cTmp;
                 // The same cycle is found from each start vertex and in both directions, so
                 // rotations and reversals are rejected here.
                 if (samecycle(c, visited))
@@ -387,12 +379,10 @@ namespace WindowsFormsApplication1.Graph
             }
             // A copy is stored because visited keeps changing as the search goes on.
             List<Vertex<T>> newCycle = new List<Vertex<T>>();
-            foreach (Vertex<T> vtTmp in visited)
+            foreach (Vertex<T> vt in visited)
             {
-                Vertex<T> vt = vtTmp;
                 newCycle.Add(vt);
             }
-            if(!equals)
             cycles.Add(newCycle);
         }
 

@@ -39,10 +39,7 @@ namespace WindowsFormsApplication1.Graph
 
         public override string ToString()
         {
-            string a = "";
-
-            return a;
-        
+            return "";
         }
 
     }

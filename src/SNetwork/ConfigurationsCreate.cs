@@ -32,26 +32,23 @@ namespace WindowsFormsApplication1.SNetwork
             // countOfRot 2 and angles {10, 200}, the list becomes {10, 200, 370, 560}.
             for (int i = 1; i < Parameters.countOfRot; i++)
             {
-                foreach(double dTmp in AnglesTmp)
+                foreach (double d in AnglesTmp)
                 {
-                    double d = (double) dTmp;
                     Angles.Add(d + i * 360);
                 }
              }
 
             Program.cloud.WriteToLog("NÁJDENÉ KROKY: ");
-            foreach(double dTmp in Angles )
+            foreach (double d in Angles)
             {
-                double d = (double)dTmp;
                 // Only the first turn, plus one pseudo step, is logged; later turns repeat the
                 // same angles shifted by 360.
                 if (d < 360 + Parameters.angleOfPseudoStep)
                     Program.cloud.WriteToLog(d.ToString());
             }
 
-            foreach (double dTmp in Angles)
+            foreach (double d in Angles)
             {
-                double d = (double)dTmp;
                 Configurations.Add(Configuration.makeConfiguration(d, sn, allEvents, null));
             }
             return Configurations;
@@ -76,9 +73,8 @@ namespace WindowsFormsApplication1.SNetwork
 
         private static bool existAngleInList(double p, List<double> allAngles)
         {
-            foreach (double dTmp in allAngles)
+            foreach (double d in allAngles)
             {
-                double d = (double)dTmp;
                 if (Angles.sameAngles(p, d))
                     return true;
             }

@@ -115,18 +115,15 @@ namespace WindowsFormsApplication1.SNetwork
             // from both; the angles are matched exactly.
             List<Event> FirstList = getEventsOfAngle(First.angle % 360, AllEvents);
             List<Event> SecoundList = getEventsOfAngle(Secound.angle % 360, AllEvents);
-            Event ev;
-            foreach (Event e in FirstList)
+            foreach (Event ev in FirstList)
             {
-                ev = e;
                 if (ev.type == Event.SEPARATION && ev.Acters.Count() == 2 || ev.type == Event.OVERLAP)
                 {
                     toReturn.Add(ev);
                 }
             }
-            foreach (Event e in SecoundList)
+            foreach (Event ev in SecoundList)
             {
-                ev = e;
                 if ((ev.type == Event.MEET && ev.Acters.Count() == 2) || ev.type == Event.OVERLAP)
                 {
                     toReturn.Add(ev);

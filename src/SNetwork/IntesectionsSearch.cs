@@ -25,7 +25,6 @@ namespace WindowsFormsApplication1.SNetwork
             MyPointWithDist mpd;
             List<Overlap> overlaps;
             int capacity;
-            Intersection inters;
             MyPoint endpointOverlap, beginpointOverlap;
             double distb, diste;
             MyPointWithDist ditOvlEnd, distOvlBegin;
@@ -39,9 +38,8 @@ namespace WindowsFormsApplication1.SNetwork
                 s.ActualSPsWithDist = new List<MyPointWithDist>(capacity);
                 // Distances are measured from the sensor's begin point s.b, so the later sort
                 // orders points from b toward e.
-                foreach(Intersection i in s.IntersectionsDynamic)
+                foreach(Intersection inters in s.IntersectionsDynamic)
                 {
-                     inters = i;
                      double dist = Distances.distance(s.b, inters.mp);
                      mpd = new MyPointWithDist(inters.mp, dist);
                      // The acter list is copied, so merging actors into this point leaves the
@@ -49,9 +47,8 @@ namespace WindowsFormsApplication1.SNetwork
                      mpd.Acters = inters.Acters.ToList();
                      s.addMyPointWithDist(mpd);
                 }
-                foreach (Intersection i in s.IntersectionsStatic)
+                foreach (Intersection inters in s.IntersectionsStatic)
                 {
-                    inters = i;
                     double dist = Distances.distance(s.b, inters.mp);
                     mpd = new MyPointWithDist(inters.mp, dist);
                     mpd.Acters = inters.Acters.ToList();

@@ -60,7 +60,6 @@ namespace WindowsFormsApplication1.SNetwork
         private static List<MPWDWithSensor> IntegrateOverlapInSN(Event ev, SNetwork sn, double originalRotate)
         {
             if (ev == null) return null;
-            double back = originalRotate;
 
             // The overlap must be read at the event angle, so the network is rotated there first;
             // an early return leaves it at that angle.
@@ -103,7 +102,7 @@ namespace WindowsFormsApplication1.SNetwork
                 double jumpRatio = dist / actLen;
                 // The ratio is taken at the event angle, and the point is built at the original
                 // angle, so rotating back must come between them.
-                sn.rotateNetwork(back);
+                sn.rotateNetwork(originalRotate);
                 MyPoint jumpP = new MyPoint(first.b.x + jumpRatio * (first.e.x - first.b.x), first.b.y + jumpRatio * (first.e.y - first.b.y));
                 MyMath.MyPointWithDist mpwd = new MyMath.MyPointWithDist(jumpP, dist);
                 mpwd.AddedAsEventLocation = true;
@@ -120,7 +119,7 @@ namespace WindowsFormsApplication1.SNetwork
                 double dist = MyMath.Distances.distance(second.b, lainte);
                 double actLen = second.getLength();
                 double jumpRatio = dist / actLen;
-                sn.rotateNetwork(back);
+                sn.rotateNetwork(originalRotate);
                 MyPoint jumpP = new MyPoint(second.b.x + jumpRatio * (second.e.x - second.b.x), second.b.y + jumpRatio * (second.e.y - second.b.y));
                 MyMath.MyPointWithDist mpwd = new MyMath.MyPointWithDist(jumpP, dist);
                 mpwd.AddedAsEventLocation = true;
@@ -141,7 +140,6 @@ namespace WindowsFormsApplication1.SNetwork
         public static MPWDWithSensor IntegrateEventInSN(Event ev, SNetwork sn, double originalRotate)
         {
             if (ev == null) return null;
-            double back = originalRotate;
 
             sn.rotateNetwork(ev.angle);
 
@@ -203,7 +201,7 @@ namespace WindowsFormsApplication1.SNetwork
             // A zero-length sensor divides by zero here.
             double jRatio = dist / actLength;
 
-            sn.rotateNetwork(back);
+            sn.rotateNetwork(originalRotate);
 
             MyPoint jumpPoint = new MyPoint(jumpB.b.x + jRatio * (jumpB.e.x - jumpB.b.x), jumpB.b.y + jRatio * (jumpB.e.y - jumpB.b.y));
 

@@ -13,9 +13,7 @@ namespace WindowsFormsApplication1.SNetwork
         //spojit 2 listy - v druhom nebudu tie body ak budu v prvom
         public static List<T> getListsTogether(List<T> l1, List<T> l2)
         {
-            // This capacity is replaced right away by the copy from ToList.
-            List<T> both = new List<T>(l1.Count() + l2.Count);
-            both = l1.ToList();
+            List<T> both = l1.ToList();
             foreach (T t in l2)
             {
                 if (!both.Contains(t))

@@ -265,13 +265,9 @@ namespace WindowsFormsApplication1.SNetwork
         /// </summary>
         internal static void searchSpecialAreas(List<Configuration> AdditionalConfigs)
         {
-            Configuration conf;
             List<SimpleArea> functionless=new List<SimpleArea>();
-            SimpleArea sa;
-            int otherSAIndex;
-            foreach (var confeg in AdditionalConfigs)
+            foreach (Configuration conf in AdditionalConfigs)
             {
-                conf = confeg;
                 if (conf.SpecialGraph != null)
                 {
                     functionless = new List<SimpleArea>();
@@ -279,37 +275,32 @@ namespace WindowsFormsApplication1.SNetwork
                     // Parts are built from the full list before the filtered areas are removed
                     // from SpecialSAreas.
                     conf.SpecialParts = ConfigurationParts.makeParts(conf.SpecialSAreas, conf.SpecialGraph);
-                    foreach (var por in conf.SpecialSAreas)
+                    foreach (SimpleArea sa in conf.SpecialSAreas)
                     {
-                        sa = por;
                         if(ItIsInCompletedGraph(sa,conf.SpecialGraph))
                             functionless.Add(sa);
                         sa.Angle = conf.angle;
                     }
                     // Removal is done after the loop because changing a list while enumerating it
                     // throws.
-                    foreach (var t in functionless)
+                    foreach (SimpleArea sa in functionless)
                     {
-                        sa = t;
                         conf.SpecialSAreas.Remove(sa);
                     }
                 }
                 
             }
 
-            foreach (var co in AdditionalConfigs)
+            foreach (Configuration conf in AdditionalConfigs)
             {
-                conf = co;
                 if (conf.SpecialGraph != null)
                 {
-                    foreach (var temp_variable in conf.SpecialSAreas)
+                    foreach (SimpleArea sa in conf.SpecialSAreas)
                     {
-                        SimpleArea pr;
-                        pr = temp_variable;
                         // Extra edge indexes must be computed for every area before any
                         // hasCommonExtraEdge comparison below.
-                        pr.computeIndexesOfSpecEgdes(conf.SpecialGraph);
-                        pr.neighbours=new List<int>();
+                        sa.computeIndexesOfSpecEgdes(conf.SpecialGraph);
+                        sa.neighbours=new List<int>();
                     }
                     foreach (var ro in conf.SpecialSAreas)
                     {
@@ -330,17 +321,15 @@ namespace WindowsFormsApplication1.SNetwork
                                     // Neighbour lists are merged both ways, so areas connected
                                     // through a shared edge end up with the union of each other's
                                     // neighbours, and may list their own index.
-                                    foreach (int n in ro.neighbours)
+                                    foreach (int otherSAIndex in ro.neighbours)
                                     {
-                                        otherSAIndex = n;
                                         if (!tr.neighbours.Contains(otherSAIndex))
                                         {
                                             tr.neighbours.Add(otherSAIndex);
                                         }
                                     }
-                                    foreach (int m in tr.neighbours)
+                                    foreach (int otherSAIndex in tr.neighbours)
                                     {
-                                        otherSAIndex = m;
                                         if (!ro.neighbours.Contains(otherSAIndex))
                                         {
                                             ro.neighbours.Add(otherSAIndex);

@@ -89,9 +89,8 @@ namespace WindowsFormsApplication1.SNetwork
                 }
             }
 
-            foreach (Sensor sTmp in Sensors)
+            foreach (Sensor s in Sensors)
             {
-                Sensor s = (Sensor)sTmp;
                 // Begin points with negative coordinates give negative indices, which this
                 // indexing does not allow.
                 int row = (int)Math.Floor(s.b.y / newDataSize);
@@ -153,9 +152,8 @@ namespace WindowsFormsApplication1.SNetwork
 
         public void findIntersections()
         {
-            foreach (Sensor sTmp in Sensors)
+            foreach (Sensor s in Sensors)
             {
-                Sensor s = (Sensor)sTmp;
                 s.ActualSPsWithDist.Clear();
             }
 
@@ -186,9 +184,8 @@ namespace WindowsFormsApplication1.SNetwork
             p2.x = p2.x * Parameters.myconst;
             
                 
-            foreach (Sensor sTmp in Sensors)
+            foreach (Sensor s in Sensors)
             {
-                Sensor s = (Sensor)sTmp;
                 if (s.b.Equals(p1) && s.e.Equals(p2) ||
                     s.b.Equals(p2) && s.e.Equals(p1))
                 {
@@ -199,9 +196,8 @@ namespace WindowsFormsApplication1.SNetwork
             erased = delSensors.Count() > 0;
             // Removal happens after the loop because removing from Sensors while enumerating it
             // would throw.
-            foreach (Sensor sTmp in delSensors)
+            foreach (Sensor s in delSensors)
             {
-                Sensor s = (Sensor)sTmp;
                 this.Sensors.Remove(s);
             }
             delSensors.Clear();
@@ -224,10 +220,8 @@ namespace WindowsFormsApplication1.SNetwork
             actualAngle = 0;
             IntersectionsDynamic.Clear();
 
-            foreach (Sensor sTmp in Sensors)
+            foreach (Sensor s in Sensors)
             {
-                Sensor s = (Sensor)sTmp;
-
                 if(s is RSensor)
                  ((RSensor)s).resetPosition();
                 s.resetPosition();
@@ -252,10 +246,8 @@ namespace WindowsFormsApplication1.SNetwork
             this.resetActualNetwork();
             actualAngle = angle % 360;
 
-            foreach (Sensor sTmp in Sensors)
+            foreach (Sensor s in Sensors)
             {
-                Sensor s = (Sensor)sTmp;
-
                 if (s is RSensor)
                     ((RSensor)s).RotateSensor(actualAngle);
 
@@ -264,8 +256,8 @@ namespace WindowsFormsApplication1.SNetwork
 
                 if (s is BSensor)
                 {
-                    ((BSensor)s).IntersectionsDynamic.Clear();
-                    ((BSensor)s).ActualSPsWithDist.Clear();
+                    s.IntersectionsDynamic.Clear();
+                    s.ActualSPsWithDist.Clear();
 
 
                 }
@@ -331,69 +323,61 @@ namespace WindowsFormsApplication1.SNetwork
                 Sensors = SensorsInMash[i, j].ToList();
                 if (i > 0)
                 {
-                    foreach (Sensor sTmp in SensorsInMash[i - 1, j])
+                    foreach (Sensor s in SensorsInMash[i - 1, j])
                     {
-                        Sensor s = (Sensor)sTmp;
                         Sensors.Add(s);
                     }
                 }
                 if (j > 0)
                 {
-                    foreach (Sensor sTmp in SensorsInMash[i, j - 1])
+                    foreach (Sensor s in SensorsInMash[i, j - 1])
                     {
-                        Sensor s = (Sensor)sTmp;
                         Sensors.Add(s);
                     }
                 }
                 if (i + 1 < SensorsInMash.GetLength(0))
                 {
-                    foreach (Sensor sTmp in SensorsInMash[i + 1, j])
+                    foreach (Sensor s in SensorsInMash[i + 1, j])
                     {
-                        Sensor s = (Sensor)sTmp;
                         Sensors.Add(s);
                     }
                 }
                 if (j + 1 < SensorsInMash.GetLength(1))
                 {
-                    foreach (Sensor sTmp in SensorsInMash[i, j + 1])
+                    foreach (Sensor s in SensorsInMash[i, j + 1])
                     {
-                        Sensor s = (Sensor)sTmp;
                         Sensors.Add(s);
                     }
                 }
 
                 if (i + 1 < SensorsInMash.GetLength(0) && j + 1 < SensorsInMash.GetLength(1))
                 {
-                    foreach (Sensor sTmp in SensorsInMash[i + 1, j + 1])
+                    foreach (Sensor s in SensorsInMash[i + 1, j + 1])
                     {
-                        Sensor s = (Sensor)sTmp;
                         Sensors.Add(s);
                     }
                 }
 
                 if (i + 1 < SensorsInMash.GetLength(0) && j > 0)
                 {
-                    foreach (Sensor sTmp in SensorsInMash[i + 1, j - 1])
+                    foreach (Sensor s in SensorsInMash[i + 1, j - 1])
                     {
-                        Sensor s = (Sensor)sTmp;
                         Sensors.Add(s);
                     }
                 }
 
                 if (i > 0 && j + 1 < SensorsInMash.GetLength(1))
                 {
-                    foreach (Sensor sTmp in SensorsInMash[i - 1, j + 1])
+                    foreach (Sensor s in SensorsInMash[i - 1, j + 1])
                     {
-                        Sensor s = (Sensor)sTmp;
                         Sensors.Add(s);
                     }
                 }
 
                 if (i > 0 && j > 0)
                 {
-                    foreach (Sensor sTmp in SensorsInMash[i - 1, j - 1])
+                    foreach (Sensor s in SensorsInMash[i - 1, j - 1])
                     {
-                        Sensor s = (Sensor)sTmp;
                         Sensors.Add(s);
                     }
                 }

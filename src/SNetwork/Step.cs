@@ -64,16 +64,13 @@ namespace WindowsFormsApplication1.SNetwork
         /// </summary>
         private void getIntersectionsTogether()
         {
-            Intersection inters;
             foreach (Intersection i in IntersectionsDynamic)
             {
-                inters = i;
-                processInters(inters);
+                processInters(i);
             }
             foreach (Intersection i in IntersectionsStatic)
             {
-                inters = i;
-                processInters(inters);
+                processInters(i);
             }
         }
 

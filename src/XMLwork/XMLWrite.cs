@@ -12,7 +12,7 @@ namespace WindowsFormsApplication1.XMLwork
             return saveNetoworkInFile(sn, Program.cloud.actualPathToSN);
         }
 
-        internal static bool saveNetoworkInFile(SNetwork.SNetwork sn, string p)
+        internal static bool saveNetoworkInFile(SNetwork.SNetwork sn, string path)
         {
             XmlDocument doc = new XmlDocument();
             XmlNode docNode = doc.CreateElement("SNetwork");
@@ -41,12 +41,6 @@ namespace WindowsFormsApplication1.XMLwork
                 currNode.Attributes.Append(attrX1);
                 if (s is RSensor)
                 {
-                    // These reassign the same grid-point values already set above through the base
-                    // Sensor, so the output does not change.
-                    attrX1.Value = ((RSensor)s).bTriangleNetPoint.x.ToString();
-                    attrY1.Value = ((RSensor)s).bTriangleNetPoint.y.ToString();
-                    attrX2.Value = ((RSensor)s).eTriangleNetPoint.x.ToString();
-                    attrY2.Value = ((RSensor)s).eTriangleNetPoint.y.ToString();
                     attrO.Value = ((RSensor)s).RotDirection ? "1" : "0";
                     currNode.Attributes.Append(attrO);
                     // The detection angle is written only when it is positive; a zero or negative
@@ -104,7 +98,6 @@ namespace WindowsFormsApplication1.XMLwork
             currNode.Attributes.Append(attrX1);
             docNode.AppendChild(currNode);
 
-            string path = p;
             // XmlDocument.Save overwrites an existing file and throws on an invalid path or write
             // failure; the method returns true only when it gets past this line.
             doc.Save(path);
