@@ -234,8 +234,8 @@ namespace WindowsFormsApplication1.SNetwork
 
 
 
-                                    // A triple is tried once; it is skipped when an event of type
-                                    // 0 already holds all three sensors or when the same set was
+                                    // A triple is tried once; it is skipped when an undefined event
+                                    // already holds all three sensors or when the same set was
                                     // already checked in any order.
                                     if (!existWithActers(vv1, vv2, vv3, Events) && !existWithActers(vv1, vv2, vv3, AlreadyChecked))
                                     {
@@ -317,7 +317,8 @@ namespace WindowsFormsApplication1.SNetwork
 
         /// <summary>
         /// Looks for a moment between the two steps when the three pairwise intersections of s1, s2
-        /// and s3 coincide, and adds a type 0 event for it; s1 is expected to be a rotating sensor.
+        /// and s3 coincide, and adds an undefined event for it; s1 is expected to be a rotating
+        /// sensor.
         /// </summary>
         private void checkthreeSensors(Sensor s1, Sensor s2, Sensor s3, Step First, Step Secound, MyPoint FirstL1, List<Event> Events)
         {
@@ -362,7 +363,7 @@ namespace WindowsFormsApplication1.SNetwork
                 // event is placed at the second angle.
                 if (!r2 && r)
                 {
-                    e = new Event(Secound.angle, 0, FirstL2);
+                    e = new Event(Secound.angle, Event.UNDEFINED, FirstL2);
                     e.addActer(s1);
                     e.addActers(s2, s3);
                     if (!Events.Contains(e))
@@ -386,7 +387,7 @@ namespace WindowsFormsApplication1.SNetwork
                         // this interval.
                         if (x < Secound.angle - First.angle + Parameters.angleDeviation)//nerobim rovnost lebo tie segmenty sa budu pretat kazdopadne v inom dalsom uhle a budem mat event kedy silence nastane
                         {
-                            e = new Event(First.angle + x, 0, FirstL2);
+                            e = new Event(First.angle + x, Event.UNDEFINED, FirstL2);
                             e.addActer(s1);
                             e.addActers(s2, s3);
                             if (!Events.Contains(e))
@@ -412,7 +413,7 @@ namespace WindowsFormsApplication1.SNetwork
                         double d = dist12 / (t1 + t2);
                         if (d < Secound.angle - First.angle + Parameters.angleDeviation)//nerobim rovnost lebo tie segmenty sa budu pretat kazdopadne v inom dalsom uhle a budem mat event kedy silence nastane
                         {
-                            e = new Event(First.angle + d, 0, new MyPoint(0, 0));
+                            e = new Event(First.angle + d, Event.UNDEFINED, new MyPoint(0, 0));
                             e.addActer(s1);
                             e.addActers(s2, s3);
                             if (!Events.Contains(e))
@@ -451,7 +452,7 @@ namespace WindowsFormsApplication1.SNetwork
                         // keeps it only if it falls within the step.
                         if ((i1 + i2) / 2 <= m)
                         {
-                            e = new Event(First.angle + (i1 + i2) / 2, 0, new MyPoint(0, 0));
+                            e = new Event(First.angle + (i1 + i2) / 2, Event.UNDEFINED, new MyPoint(0, 0));
                             e.addActer(s1);
                             e.addActers(s2, s3);
                             if (!Events.Contains(e))
@@ -476,13 +477,13 @@ namespace WindowsFormsApplication1.SNetwork
         }
 
         /// <summary>
-        /// Only events of type 0, the three-sensor kind, count here.
+        /// Only undefined events, the three-sensor kind, count here.
         /// </summary>
         private bool existWithActers(Sensor s1, Sensor s2, Sensor s3, List<Event> Events)
         {
             foreach (Event e in Events)
             {
-                if (e.type == 0)
+                if (e.type == Event.UNDEFINED)
                     if (e.Acters.Contains(s1) && e.Acters.Contains(s2) && e.Acters.Contains(s3))
                     {
 
