@@ -15,8 +15,8 @@ namespace WindowsFormsApplication1.SNetwork
     class EqOfSAreasSearch
     {
         /// <summary>
-        /// AdditionalConfigs must hold three entries per configuration in this order: middle,
-        /// after-before, before-after; the last configuration wraps to the first.
+        /// AdditionalConfigs must hold three entries per configuration in this order: after-before,
+        /// middle, before-after; the last configuration wraps to the first.
         /// </summary>
         internal static void searchSAreasRelationships(List<Configuration> Configurations, List<Configuration> AdditionalConfigs)
         {
@@ -25,44 +25,44 @@ namespace WindowsFormsApplication1.SNetwork
               Configuration Before;
             Configuration ConfAfter;
             
-            Configuration BeforeAdded;
             Configuration MiddleConf;
-            Configuration AfterAdded;
+            Configuration AfterBeforeAdded;
+            Configuration BeforeAfterAdded;
 
             for (int i = 0; i < Configurations.Count; i++)
             {
                 Before = Configurations.ElementAt(i);
-                BeforeAdded = AdditionalConfigs.ElementAt(i * 3 + 1);
+                MiddleConf = AdditionalConfigs.ElementAt(i * 3 + 1);
 
                 ConfAfter = Configurations.ElementAt(((i + 1) % Configurations.Count));
-                MiddleConf = AdditionalConfigs.ElementAt(i * 3);
+                AfterBeforeAdded = AdditionalConfigs.ElementAt(i * 3);
 
-                AfterAdded = AdditionalConfigs.ElementAt(i * 3 + 2);
+                BeforeAfterAdded = AdditionalConfigs.ElementAt(i * 3 + 2);
 
                 // Clearing is searched before equivalence so that newly cleared areas propagate
                 // their flag in the same pass.
-                searchClearAreas(Before, ConfAfter, BeforeAdded);
+                searchClearAreas(Before, ConfAfter, MiddleConf);
                 
-                searchEqAreas(Before, ConfAfter, BeforeAdded); //prepoji do = o povodny aj pridany krok, ak je, tak povodny druhy zostane bez o
+                searchEqAreas(Before, ConfAfter, MiddleConf); //prepoji do = o povodny aj pridany krok, ak je, tak povodny druhy zostane bez o
 
-                searchSpecialEqAreas(Before, MiddleConf); // prepoji povodnu do = o pridany krok, ak je
+                searchSpecialEqAreas(Before, AfterBeforeAdded); // prepoji povodnu do = o pridany krok, ak je
 
-                connectSpecialAreasWithOriginalArea(MiddleConf);
-                searchEqInsideStep(MiddleConf, BeforeAdded);
+                connectSpecialAreasWithOriginalArea(AfterBeforeAdded);
+                searchEqInsideStep(AfterBeforeAdded, MiddleConf);
 
                 // medzi stavmi su aj pridane sa hrany
 
-                searchEqInsideStep(BeforeAdded, AfterAdded);
+                searchEqInsideStep(MiddleConf, BeforeAfterAdded);
 
-                connectSpecialAreasWithOriginalAreaReverse(AfterAdded);
+                connectSpecialAreasWithOriginalAreaReverse(BeforeAfterAdded);
 
-                searchEqAreas(BeforeAdded, ConfAfter, BeforeAdded); //pridane spoj s povodnymi, potrebne
+                searchEqAreas(MiddleConf, ConfAfter, MiddleConf); //pridane spoj s povodnymi, potrebne
 
-                searchSpecialEqAreasReverse(AfterAdded, ConfAfter);
+                searchSpecialEqAreasReverse(BeforeAfterAdded, ConfAfter);
 
                 // Runs last so clear flags set on ConfAfter can be pushed back into the added
                 // steps.
-                backClear(ConfAfter, AfterAdded, BeforeAdded, MiddleConf);
+                backClear(ConfAfter, BeforeAfterAdded, MiddleConf, AfterBeforeAdded);
             }         
         }
 

@@ -21,7 +21,7 @@ namespace WindowsFormsApplication1.SNetwork
             if (Configurations.Count < 2) return;
 
             Configuration First, AddFirst, AddSecFirst, AddTrdFirst, Secound;
-            List<Event> SpermationsBetween;
+            List<Event> SeparationsBetween;
             for (int i = 0; i < Configurations.Count; i++)
             {   
                 First = Configurations.ElementAt(i);
@@ -36,20 +36,20 @@ namespace WindowsFormsApplication1.SNetwork
 
                 // Only separations whose angle lies between the two configurations are passed on,
                 // so points split by a separation in that arc are not linked.
-                SpermationsBetween = Event.getSepartionsBetweenAngles(First.angle, Secound.angle, AllEvents);
-                computeSPEquivalences(First, Secound, SpermationsBetween);
-                SpermationsBetween = Event.getSepartionsBetweenAngles(First.angle, AddSecFirst.angle, AllEvents);
-                computeSPEquivalences(First, AddSecFirst, SpermationsBetween);
-                SpermationsBetween = Event.getSepartionsBetweenAngles(AddSecFirst.angle, Secound.angle, AllEvents);
-                computeSPEquivalences(AddSecFirst, Secound, SpermationsBetween);
-                SpermationsBetween = Event.getSepartionsBetweenAngles(First.angle, AddFirst.angle, AllEvents);
-                computeSPEquivalences(First, AddFirst, SpermationsBetween);
+                SeparationsBetween = Event.getSepartionsBetweenAngles(First.angle, Secound.angle, AllEvents);
+                computeSPEquivalences(First, Secound, SeparationsBetween);
+                SeparationsBetween = Event.getSepartionsBetweenAngles(First.angle, AddSecFirst.angle, AllEvents);
+                computeSPEquivalences(First, AddSecFirst, SeparationsBetween);
+                SeparationsBetween = Event.getSepartionsBetweenAngles(AddSecFirst.angle, Secound.angle, AllEvents);
+                computeSPEquivalences(AddSecFirst, Secound, SeparationsBetween);
+                SeparationsBetween = Event.getSepartionsBetweenAngles(First.angle, AddFirst.angle, AllEvents);
+                computeSPEquivalences(First, AddFirst, SeparationsBetween);
                 // This list and the next one are computed but never passed on; only the arc from
                 // AddTrdFirst to Secound is linked in this group.
-                SpermationsBetween = Event.getSepartionsBetweenAngles(AddFirst.angle, Secound.angle, AllEvents);
-                SpermationsBetween = Event.getSepartionsBetweenAngles(First.angle, AddTrdFirst.angle, AllEvents);
-                SpermationsBetween = Event.getSepartionsBetweenAngles(AddTrdFirst.angle, Secound.angle, AllEvents);
-                computeSPEquivalences(AddTrdFirst, Secound, SpermationsBetween);
+                SeparationsBetween = Event.getSepartionsBetweenAngles(AddFirst.angle, Secound.angle, AllEvents);
+                SeparationsBetween = Event.getSepartionsBetweenAngles(First.angle, AddTrdFirst.angle, AllEvents);
+                SeparationsBetween = Event.getSepartionsBetweenAngles(AddTrdFirst.angle, Secound.angle, AllEvents);
+                computeSPEquivalences(AddTrdFirst, Secound, SeparationsBetween);
             }
         }
 
@@ -84,14 +84,14 @@ namespace WindowsFormsApplication1.SNetwork
         /// <returns></returns>
         internal static bool areTwoWithoutSepar(List<Sensor> list, List<Event> Separations)
         {
-            bool jeBezSepar;
+            bool hasSepar;
             // Returns true as soon as one ordered pair of distinct sensors has no separation
             // naming that pair; an empty list or a single sensor returns false.
             foreach (Sensor first in list)
             {
                 foreach (Sensor secound in list)
                 {
-                    jeBezSepar = false;
+                    hasSepar = false;
                     if (!first.Equals(secound))
                     {
                         // With a null separation list, any two distinct sensors make the result
@@ -102,12 +102,12 @@ namespace WindowsFormsApplication1.SNetwork
                             {
                                 if ((ev.ActersPairs.Contains(new PairOfActers(first, secound)))) 
                                 {
-                                    jeBezSepar = true;
+                                    hasSepar = true;
                                     break;
                                 }
                             }
                         }
-                        if (!jeBezSepar)
+                        if (!hasSepar)
                         {
                             return true;
                         }

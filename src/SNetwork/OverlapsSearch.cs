@@ -68,15 +68,15 @@ namespace WindowsFormsApplication1.SNetwork
             }
             sn.OverlapsClear();
             List<Sensor> senzList;
-            for (int row = 0; row < mash.GetLength(0); row++)
+            for (int col = 0; col < mash.GetLength(0); col++)
             {
-                for (int col = 0; col < mash.GetLength(1); col++)
+                for (int row = 0; row < mash.GetLength(1); row++)
                 {
-                    foreach (Sensor sensor1 in mash[row, col])
+                    foreach (Sensor sensor1 in mash[col, row])
                     {
                         // Only sensors in nearby mesh cells are compared, which cuts down the pair
                         // count.
-                        senzList = Program.cloud.sn.getCloseSensors(row, col);
+                        senzList = Program.cloud.sn.getCloseSensors(col, row);
                         foreach (Sensor sensor2 in senzList)
                         {
                             if (!sensor2.Equals(sensor1))

@@ -74,16 +74,14 @@ namespace WindowsFormsApplication1.SNetwork
             // indexing and the +1 neighbour lookups stay in range.
             double newMaxY = maxY / newDataSize + 0.5;
             double newMaxX = maxX / newDataSize + 0.5;
-            // The sizes are computed by axis, despite the names: colsInMash follows y and
-            // rowsInMash follows x. That matches the [col, row] indexing below.
-            colsInMash = (int)Math.Floor(newMaxY + 2);
-            rowsInMash = (int)Math.Floor(newMaxX + 2);
+            rowsInMash = (int)Math.Floor(newMaxY + 2);
+            colsInMash = (int)Math.Floor(newMaxX + 2);
 
-            SensorsInMash = new List<Sensor>[rowsInMash, colsInMash];
+            SensorsInMash = new List<Sensor>[colsInMash, rowsInMash];
 
-            for (int i = 0; i < rowsInMash; i++)
+            for (int i = 0; i < colsInMash; i++)
             {
-                for (int j = 0; j < colsInMash; j++)
+                for (int j = 0; j < rowsInMash; j++)
                 {
                     SensorsInMash[i, j] = new List<Sensor>();
                 }

@@ -61,10 +61,10 @@ namespace WindowsFormsApplication1.SNetwork
         /// Works on a copy and never drops below 3 points, so the input list is left intact and a
         /// degenerate face keeps its last 2 or fewer points.
         /// </summary>
-        private List<SPoint> getPolygon(List<SPoint> VCleared)
+        private List<SPoint> getPolygon(List<SPoint> cycle)
         {
             bool hasUselessPoints = true;
-            List<SPoint> newl = VCleared.ToList();
+            List<SPoint> newl = cycle.ToList();
             // Each pass removes at most one point and restarts the scan, because removal shifts
             // every later index.
             while (hasUselessPoints && newl.Count > 2)

@@ -70,8 +70,8 @@ namespace WindowsFormsApplication1.XMLwork
                 {
                     Parameters.scaleFactor = Int32.Parse(xn.Attributes["raster"].Value);
                 }
-                XmlNodeList nodelistMinDist = xmlDoc.SelectNodes("//RowHeight");
-                foreach (XmlNode xn in nodelistMinDist)
+                XmlNodeList nodelistRowHeight = xmlDoc.SelectNodes("//RowHeight");
+                foreach (XmlNode xn in nodelistRowHeight)
                 {
                     Parameters.RowHeight = Int32.Parse(xn.Attributes["height"].Value);
                 }
