@@ -84,33 +84,33 @@ namespace WindowsFormsApplication1.Drawing
             // The background (grey fill plus cached grid) must be painted first, because
             // everything below draws over backBuffer and nothing else clears it.
             makeMesh();
-            Graphics graphics_1 = Graphics.FromImage(backBuffer);
+            Graphics graphics = Graphics.FromImage(backBuffer);
 
             if (!HideSN)
             {
                 if (inters)
                 {
-                    DrawOverlaps(sn, graphics_1, m);
+                    DrawOverlaps(sn, graphics, m);
                 }
-                foreach (Sensor s in sn.Sensors) { DrawSensorInGraphics(s, graphics_1, m); }
+                foreach (Sensor s in sn.Sensors) { DrawSensorInGraphics(s, graphics, m); }
                 
                 if (inters)
                 {
-                    DrawIntersections(sn, graphics_1, m);
+                    DrawIntersections(sn, graphics, m);
                 }
                 
             }
             // Configuration areas and graphs are painted even when the network is hidden; HideSN
             // only suppresses sensors, overlaps, crossings and arrows.
-            DrawConf(sn, m, graphics_1);
-            if(drawAddConf)DrawAddConf(sn, m, graphics_1);
+            DrawConf(sn, m, graphics);
+            if(drawAddConf)DrawAddConf(sn, m, graphics);
             DrawBitmapToPanel();
-            graphics_1.Dispose();
+            graphics.Dispose();
             // The palette goes straight to the panel after the buffer is blitted, otherwise
             // DrawImage of the buffer would paint over it.
             DrawPalete();
         }
-        private void DrawConf(SNetwork.SNetwork sn, double m,Graphics graphics_1)
+        private void DrawConf(SNetwork.SNetwork sn, double m,Graphics graphics)
         {
             List<Configuration> l = MainClass.Configurations;
             // Needs at least two configurations, since each one is drawn against its successor;
@@ -127,11 +127,11 @@ namespace WindowsFormsApplication1.Drawing
                     // network's current angle, counted over all periods (for example Period 2 and
                     // actualAngle 15 gives 735).
                     if (Math.Abs(conf.angle - (sn.actualAngle + sn.Period * 360)) < 0.5)
-                        drawNextEqOfSPs(conf,nextconf,graphics_1);
+                        drawNextEqOfSPs(conf,nextconf,graphics);
                 }
             }
         }
-        private void DrawAddConf(SNetwork.SNetwork sn, double m, Graphics graphics_1)
+        private void DrawAddConf(SNetwork.SNetwork sn, double m, Graphics graphics)
         {
             List<Configuration> ls =  MainClass.AdditionalConfigs;
             if (ls != null && ls.Count > 1)
@@ -147,7 +147,7 @@ namespace WindowsFormsApplication1.Drawing
                     // by the main count.
                     nextconf = MainClass.Configurations.ElementAt((i /3 + 1) % act);
                     if (Math.Abs(conf.angle - (sn.actualAngle + sn.Period * 360)) < 0.5)
-                        drawNextEqOfSPs(conf, nextconf, graphics_1);
+                        drawNextEqOfSPs(conf, nextconf, graphics);
                 }
             }
         }
@@ -155,18 +155,18 @@ namespace WindowsFormsApplication1.Drawing
         {
             int x, y;
             
-            foreach (Intersection ls in sn.IntersectionsStatic)
+            foreach (Intersection inters in sn.IntersectionsStatic)
             {
-                x = (int)(ls.mp.x * m) - posunX;
-                y = (int)(ls.mp.y * m) - posunY;
+                x = (int)(inters.mp.x * m) - posunX;
+                y = (int)(inters.mp.y * m) - posunY;
                 coloredPen = new Pen(Color.Black, 3);
                 gr.DrawEllipse(coloredPen, x - 2, y - 2, 4, 4);
                 coloredPen.Dispose();
             }
-            foreach (Intersection ls in sn.IntersectionsDynamic)
+            foreach (Intersection inters in sn.IntersectionsDynamic)
             {
-                x = (int)(ls.mp.x * m) - posunX;
-                y = (int)(ls.mp.y * m) - posunY;
+                x = (int)(inters.mp.x * m) - posunX;
+                y = (int)(inters.mp.y * m) - posunY;
                 coloredPen = new Pen(Color.Black, 3);
                 gr.DrawEllipse(coloredPen, x - 2, y - 2, 4, 4);
                 coloredPen.Dispose();
@@ -190,63 +190,63 @@ namespace WindowsFormsApplication1.Drawing
         public void DrawSensor(Sensor s)
         {
             double m = Parameters.RowHeight * Parameters.scaleFactor;
-            Graphics graphics_1 = paintPanel.CreateGraphics();
-            DrawSensorInGraphics(s, graphics_1, m);
-            graphics_1.Dispose();
+            Graphics graphics = paintPanel.CreateGraphics();
+            DrawSensorInGraphics(s, graphics, m);
+            graphics.Dispose();
         }
         public void DrawPoint(MyPoint p)
         {
             double m = Parameters.RowHeight * Parameters.scaleFactor;
             x1 = (int)(p.x * m);
             y1 = (int)(p.y * m);
-            Graphics graphics_1 = paintPanel.CreateGraphics();
-            graphics_1.SmoothingMode = SmoothingMode.AntiAlias;
+            Graphics graphics = paintPanel.CreateGraphics();
+            graphics.SmoothingMode = SmoothingMode.AntiAlias;
             coloredPen = new Pen(Color.Black, 3);
             
-            graphics_1.DrawEllipse(coloredPen, x1 - 2, y1 - 2, 4, 4);
-            graphics_1.Dispose();
+            graphics.DrawEllipse(coloredPen, x1 - 2, y1 - 2, 4, 4);
+            graphics.Dispose();
         }
         public void DrawMyLS(MyLineSegment ls)
         {
             double m = Parameters.RowHeight * Parameters.scaleFactor;
-            Graphics graphics_1 = paintPanel.CreateGraphics();
-            graphics_1.SmoothingMode = SmoothingMode.AntiAlias;
+            Graphics graphics = paintPanel.CreateGraphics();
+            graphics.SmoothingMode = SmoothingMode.AntiAlias;
             
             x1 = (int)(ls.b.x * m);
             y1 = (int)(ls.b.y * m);
             x2 = (int)(ls.e.x * m);
             y2 = (int)(ls.e.y * m);
             coloredPen = new Pen(Color.Black, 4);
-            graphics_1.DrawLine(coloredPen, x1, y1, x2, y2);
+            graphics.DrawLine(coloredPen, x1, y1, x2, y2);
             
-            graphics_1.Dispose();
+            graphics.Dispose();
         }
         public void DrawGraph(Graph<SPoint> graph)
         {
-            Graphics graphics_1 = paintPanel.CreateGraphics();
-            DrawGraph(graph,graphics_1);
-            graphics_1.Dispose();
+            Graphics graphics = paintPanel.CreateGraphics();
+            DrawGraph(graph,graphics);
+            graphics.Dispose();
         }
-        private void DrawSensorInGraphics(Sensor s, Graphics graphics_1,double m)
+        private void DrawSensorInGraphics(Sensor s, Graphics graphics,double m)
         {
-            graphics_1.SmoothingMode = SmoothingMode.AntiAlias;
+            graphics.SmoothingMode = SmoothingMode.AntiAlias;
             Point b = s.b.ToPoint(posunX,posunY), e = s.e.ToPoint(posunX, posunY);
             if (s is BSensor)
             {
                 coloredPen = new Pen(Color.Blue, 3);
-                graphics_1.DrawLine(coloredPen, b.X, b.Y, e.X, e.Y);
+                graphics.DrawLine(coloredPen, b.X, b.Y, e.X, e.Y);
                 coloredPen.Dispose();
             }
             if (s is RSensor)
             {
                 coloredPen = new Pen(Color.Red, 3);
-                graphics_1.DrawLine(coloredPen, b.X, b.Y, e.X, e.Y);
+                graphics.DrawLine(coloredPen, b.X, b.Y, e.X, e.Y);
                 coloredPen.Dispose();
                 coloredPen = new Pen(Color.Green, 3);//blade
-                graphics_1.DrawEllipse(coloredPen, b.X - 2, b.Y - 2, 4, 4);
+                graphics.DrawEllipse(coloredPen, b.X - 2, b.Y - 2, 4, 4);
                 coloredPen.Dispose();
                 coloredPen = new Pen(Color.Yellow, 3);//koniec
-                graphics_1.DrawEllipse(coloredPen, e.X - 2, e.Y - 2, 4, 4);
+                graphics.DrawEllipse(coloredPen, e.X - 2, e.Y - 2, 4, 4);
                 coloredPen.Dispose();
             }
         }
@@ -397,9 +397,9 @@ namespace WindowsFormsApplication1.Drawing
             }
         }
         private bool drawEdges = true, drawAddConf = true, drawArrows = true;
-        private void DrawGraph(Graph<SPoint> graph, Graphics graphics_1)
+        private void DrawGraph(Graph<SPoint> graph, Graphics graphics)
         {
-            graphics_1.SmoothingMode = SmoothingMode.AntiAlias;
+            graphics.SmoothingMode = SmoothingMode.AntiAlias;
             double m = Parameters.RowHeight * Parameters.scaleFactor;
             int x, y;
             int zx = 0, zy = 0;
@@ -417,9 +417,9 @@ namespace WindowsFormsApplication1.Drawing
                 x1 = (int)(v.Data.Location.x * m) + zx;
                 y1 = (int)(v.Data.Location.y * m) + zy;
                 if (v.Data.AddedAsEventLocation)
-                    graphics_1.DrawString(v.Index.ToString(), font, Brushes.Red, new PointF(x1, y1));
+                    graphics.DrawString(v.Index.ToString(), font, Brushes.Red, new PointF(x1, y1));
                 else
-                    graphics_1.DrawString(v.Index.ToString(), font, Brushes.Black, new PointF(x1, y1));
+                    graphics.DrawString(v.Index.ToString(), font, Brushes.Black, new PointF(x1, y1));
                 // Plain edges are drawn in green and extra edges in brown; vertices added as event
                 // locations are labelled in red.
                 if (drawEdges)
@@ -429,7 +429,7 @@ namespace WindowsFormsApplication1.Drawing
                         coloredPen = new Pen(Color.Green, 1);
                         x = (int)(v2.Data.Location.x * m) + zx;
                         y = (int)(v2.Data.Location.y * m) + zy;
-                        graphics_1.DrawLine(coloredPen, x1, y1, x, y);
+                        graphics.DrawLine(coloredPen, x1, y1, x, y);
                         coloredPen.Dispose();
                     }
                     foreach (Vertex<SPoint> v2 in graph.extraNeighbours(v))
@@ -437,7 +437,7 @@ namespace WindowsFormsApplication1.Drawing
                         coloredPen = new Pen(Color.Brown, 1);
                         x = (int)(v2.Data.Location.x * m) + zx;
                         y = (int)(v2.Data.Location.y * m) + zy;
-                        graphics_1.DrawLine(coloredPen, x1, y1, x, y);
+                        graphics.DrawLine(coloredPen, x1, y1, x, y);
                         coloredPen.Dispose();
                     }
                 }

@@ -56,18 +56,18 @@ namespace WindowsFormsApplication1.FormActions
 
         public static void SaveDialogForSaveSNetwork()
         {
-            SaveFileDialog SaveFileDialog = new SaveFileDialog();
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
             // Only the save dialog starts in the user's Personal folder; the open dialog uses its
             // default folder.
-            SaveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
-            SaveFileDialog.Filter = "Sensor network|*.xml";
-            if (SaveFileDialog.ShowDialog() == DialogResult.OK)
+            saveFileDialog.Filter = "Sensor network|*.xml";
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // Saving runs only after OK, and actualPathToSN is not updated here.
-                XMLWrite.saveNetoworkInFile(Program.cloud.sn, SaveFileDialog.FileName);
+                XMLWrite.saveNetoworkInFile(Program.cloud.sn, saveFileDialog.FileName);
             }
-            SaveFileDialog.Dispose();
+            saveFileDialog.Dispose();
         }
 
         internal static void drawSN()

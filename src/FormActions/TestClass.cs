@@ -42,13 +42,13 @@ namespace WindowsFormsApplication1.FormActions
         /// </summary>
         public static void EndMeetTest()
         {
-            MyPoint mbrs1 = new MyPoint(0, 1);
-            MyPoint merp1 = new MyPoint(1, 2);
-            MyPoint mper1 = new MyPoint(4, 1);
-            MyPoint meper1 = new MyPoint(3, 2);
+            MyPoint rs1b = new MyPoint(0, 1);
+            MyPoint rs1e = new MyPoint(1, 2);
+            MyPoint rs2b = new MyPoint(4, 1);
+            MyPoint rs2e = new MyPoint(3, 2);
 
-            RSensor rs1 = new RSensor(mbrs1, merp1, false);
-            RSensor rs2 = new RSensor(mper1, meper1, true);
+            RSensor rs1 = new RSensor(rs1b, rs1e, false);
+            RSensor rs2 = new RSensor(rs2b, rs2e, true);
         }
 
         public static void test()
@@ -104,13 +104,13 @@ namespace WindowsFormsApplication1.FormActions
 
         internal static void OverTest()
         {
-            MyPoint mbrs1 = new MyPoint(1, 2);
-            MyPoint merp1 = new MyPoint(2, 3);
-            MyPoint mper1 = new MyPoint(4, 2);
-            MyPoint meper1 = new MyPoint(3, 3);//ked je 2 zadavam zostrane lebo -ve pcata cislo chce !!!
+            MyPoint rs1b = new MyPoint(1, 2);
+            MyPoint rs1e = new MyPoint(2, 3);
+            MyPoint rs2b = new MyPoint(4, 2);
+            MyPoint rs2e = new MyPoint(3, 3);//ked je 2 zadavam zostrane lebo -ve pcata cislo chce !!!
 
-            RSensor rs1 = new RSensor(mbrs1, merp1, false);
-            RSensor rs2 = new RSensor(mper1, meper1, true);
+            RSensor rs1 = new RSensor(rs1b, rs1e, false);
+            RSensor rs2 = new RSensor(rs2b, rs2e, true);
 
             Program.cloud.draw.DrawSensor(rs1);
             Program.cloud.draw.DrawSensor(rs2);
@@ -129,13 +129,13 @@ namespace WindowsFormsApplication1.FormActions
 
         internal static void OverTest3()
         {
-            MyPoint mbrs1 = new MyPoint(1, 2);
-            MyPoint merp1 = new MyPoint(2, 3);
-            MyPoint mper1 = new MyPoint(4, 2);
-            MyPoint meper1 = new MyPoint(3, 3);//ked je 2 zadavam zostrane lebo -ve pcata cislo chce !!!
+            MyPoint rs1b = new MyPoint(1, 2);
+            MyPoint rs1e = new MyPoint(2, 3);
+            MyPoint rs2b = new MyPoint(4, 2);
+            MyPoint rs2e = new MyPoint(3, 3);//ked je 2 zadavam zostrane lebo -ve pcata cislo chce !!!
 
-            RSensor rs1 = new RSensor(mbrs1, merp1, false);
-            RSensor rs2 = new RSensor(mper1, meper1, true);
+            RSensor rs1 = new RSensor(rs1b, rs1e, false);
+            RSensor rs2 = new RSensor(rs2b, rs2e, true);
 
             Program.cloud.draw.DrawSensor(rs1);
             Program.cloud.draw.DrawSensor(rs2);
@@ -154,12 +154,12 @@ namespace WindowsFormsApplication1.FormActions
 
         internal static void OverTest2()
         {
-            MyPoint mbrs1 = new MyPoint(1, 1);
-            MyPoint merp1 = new MyPoint(1, 2);
-            MyPoint mper1 = new MyPoint(1, 0);
+            MyPoint center = new MyPoint(1, 1);
+            MyPoint rs1e = new MyPoint(1, 2);
+            MyPoint rs2e = new MyPoint(1, 0);
 
-            RSensor rs1 = new RSensor(mbrs1, merp1, false);
-            RSensor rs2 = new RSensor(mbrs1, mper1, true);
+            RSensor rs1 = new RSensor(center, rs1e, false);
+            RSensor rs2 = new RSensor(center, rs2e, true);
 
             // Shared centre with opposite directions, so getOverlap returns two overlaps 180
             // degrees apart. [0] and [1] are both drawn.

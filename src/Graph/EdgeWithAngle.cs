@@ -15,11 +15,11 @@ namespace WindowsFormsApplication1.Graph
         }
         public bool flagVisited = false;
         public int indexOFSpecial = -1;
-        public EdgeWithAngle(int id_b, int id, double angle_2)
+        public EdgeWithAngle(int indexBVertex, int indexEVertex, double angle)
         {
-            this.indexBVertex = id_b;
-            this.indexEVertex = id;
-            this.angle = angle_2;
+            this.indexBVertex = indexBVertex;
+            this.indexEVertex = indexEVertex;
+            this.angle = angle;
         }
         /// <summary>
         /// Equality ignores the begin vertex; two edges with the same angle and end vertex are

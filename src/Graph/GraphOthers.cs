@@ -25,14 +25,14 @@ namespace WindowsFormsApplication1.Graph
         }
 
        /// <summary>
-       /// Matches sPoint followed by sPoint_2, wrapping from the last element to the first; the
+       /// Matches sPoint1 followed by sPoint2, wrapping from the last element to the first; the
        /// reversed order does not count.
        /// </summary>
-       private static bool hasEdge(SPoint sPoint, SPoint sPoint_2,List<SPoint> List)
+       private static bool hasEdge(SPoint sPoint1, SPoint sPoint2,List<SPoint> List)
        {
            for (int i = 0; i < List.Count(); i++)
            {
-               if (List.ElementAt(i).Equals(sPoint) && List.ElementAt((i+1)%(List.Count())).Equals(sPoint_2))
+               if (List.ElementAt(i).Equals(sPoint1) && List.ElementAt((i+1)%(List.Count())).Equals(sPoint2))
                {
                    return true;
                }

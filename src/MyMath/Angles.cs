@@ -153,12 +153,12 @@ namespace WindowsFormsApplication1.MyMath
                 
             // A reference point 10 below the centre fixes the vertical axis; the distance is
             // irrelevant as long as it is nonzero.
-            MyPoint tmp = new MyPoint(axisPoint.x, (axisPoint.y - 10));
+            MyPoint verticalPoint = new MyPoint(axisPoint.x, (axisPoint.y - 10));
             if (p1.Equals(p2))
             {
                 throw new Exception("nemozu sa rovnat body");
             }
-            double forAngle = Angles.angleTriangle(tmp, axisPoint, newP2);
+            double forAngle = Angles.angleTriangle(verticalPoint, axisPoint, newP2);
 
             // angleTriangle only returns 0 to 180, so points left of the axis are mirrored to 360
             // minus the angle to cover the full turn.

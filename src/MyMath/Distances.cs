@@ -17,14 +17,14 @@ namespace WindowsFormsApplication1.MyMath
         /// <summary>
         /// Vola metodu distance(myPoint, MyPoint)
         /// </summary>
-        /// <param name="p"></param>
-        /// <param name="p_2"></param>
+        /// <param name="p1"></param>
+        /// <param name="p2"></param>
         /// <returns></returns>
-        internal static double distance(object p, object p_2)
+        internal static double distance(object p1, object p2)
         {
-            if (p is MyPoint && p_2 is MyPoint)
+            if (p1 is MyPoint && p2 is MyPoint)
             {
-                return distance((MyPoint)p, (MyPoint)p_2);
+                return distance((MyPoint)p1, (MyPoint)p2);
             }
             // -1 marks arguments that are not both MyPoint; callers must check for it.
             return -1;

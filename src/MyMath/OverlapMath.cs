@@ -86,14 +86,14 @@ namespace WindowsFormsApplication1.MyMath
                         // the shorter sensor.
                         moving.RotateSensorFromInitial(step);
                         
-                        MyPoint ge = new MyPoint(moving.e);
+                        MyPoint firstEnd = new MyPoint(moving.e);
                         // The second meeting comes 180 degrees later. There the shorter sensor
                         // lies along the other's line but points the opposite way.
                         moving.RotateSensorFromInitial(step + 180);
                         Overlap over1 = new Overlap(new MyPoint(moving.b), new MyPoint(moving.e), (step + 180) % 360.0);
                         over1.addActers(rs1, rs2);
  
-                        Overlap over2 = new Overlap(new MyPoint(moving.b), ge, (step) % 360.0);
+                        Overlap over2 = new Overlap(new MyPoint(moving.b), firstEnd, (step) % 360.0);
                         over2.addActers(rs1, rs2);
                         // The moving sensor is put back to its initial position so that the caller
                         // does not see it rotated.

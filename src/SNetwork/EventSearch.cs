@@ -32,9 +32,9 @@ namespace WindowsFormsApplication1.SNetwork
                         double middleAngle = (step1.angle + step2.angle) / 2;
                         // Computing the middle step leaves the network rotated at middleAngle.
                         Program.cloud.sn.rotateNetworkAndSearchInters(middleAngle);
-                        Step stu = Step.makeStep(middleAngle);
-                        lista1 = EventSearch.getEvents(step1, stu, jumpsRemains - 1);
-                        lista2 = EventSearch.getEvents(stu, step2, jumpsRemains - 1);
+                        Step middleStep = Step.makeStep(middleAngle);
+                        lista1 = EventSearch.getEvents(step1, middleStep, jumpsRemains - 1);
+                        lista2 = EventSearch.getEvents(middleStep, step2, jumpsRemains - 1);
                         if (lista1 != null && lista2 != null)
                             return Event.getListsTogether(lista1, lista2);
                         else if (lista1 != null)
@@ -134,18 +134,18 @@ namespace WindowsFormsApplication1.SNetwork
 
         public static List<Event> getEventsOfAngle(double angle, List<Event> allEvents)
         {
-            List<Event> SamaBiaList = new List<Event>(10);
+            List<Event> eventsOfAngle = new List<Event>(10);
             if (allEvents != null)
             {
                 foreach (Event e in allEvents)
                 {
                     if (e.angle == angle)
                     {
-                        SamaBiaList.Add(e);
+                        eventsOfAngle.Add(e);
                     }
                 }
             }
-            return SamaBiaList;
+            return eventsOfAngle;
         }
 
 

@@ -17,10 +17,10 @@ namespace WindowsFormsApplication1.SNetwork
             public Vertex<SPoint> sv1, sv2, nv1, nv2;
             public SPoint sp;
             public Boolean special;
-            public NewEdges(Vertex<SPoint> sv1,Vertex<SPoint> sv2, Vertex<SPoint> vv1, Vertex<SPoint> vv2, SPoint sp, bool special)
+            public NewEdges(Vertex<SPoint> sv1,Vertex<SPoint> sv2, Vertex<SPoint> nv1, Vertex<SPoint> nv2, SPoint sp, bool special)
 	        {
-                this.nv1 = vv1;
-                this.nv2 = vv2;
+                this.nv1 = nv1;
+                this.nv2 = nv2;
                 this.sv1 = sv1;
                 this.sv2 = sv2;
                 this.sp = sp;
@@ -66,7 +66,7 @@ namespace WindowsFormsApplication1.SNetwork
             Vertex<SPoint> newVertex;
             SPoint sp;
             NewEdges nedges;
-            List<NewEdges> neww = new List<NewEdges>();
+            List<NewEdges> newEdgesList = new List<NewEdges>();
 
             foreach (Vertex<SPoint> spRS in specialGraph.Vertices)
             {
@@ -96,14 +96,14 @@ namespace WindowsFormsApplication1.SNetwork
                                         if (sp.Equals(spBS.Data) || sp.Equals(spBSNeigh.Data))
                                         {
                                             nedges = new NewEdges(spRS, spRSEq, null, null, sp,false);
-                                            if (!neww.Contains(nedges))
-                                                neww.Add(nedges);
+                                            if (!newEdgesList.Contains(nedges))
+                                                newEdgesList.Add(nedges);
                                         }
                                         else
                                         {
                                             nedges = new NewEdges(spRS, spRSEq, spBS, spBSNeigh, sp,false);
-                                            if(!neww.Contains(nedges))
-                                                 neww.Add(nedges);
+                                            if(!newEdgesList.Contains(nedges))
+                                                 newEdgesList.Add(nedges);
                                         }
                                     }
                                 }
@@ -114,9 +114,9 @@ namespace WindowsFormsApplication1.SNetwork
                 
             }
             int index;
-            if (neww.Count > 0)
+            if (newEdgesList.Count > 0)
             {
-                foreach (NewEdges ne in neww)
+                foreach (NewEdges ne in newEdgesList)
                 {
                     // Endpoint case: newVertex is looked up by data and no vertex is added, so the
                     // crossing point must already exist as a vertex.
@@ -155,7 +155,7 @@ namespace WindowsFormsApplication1.SNetwork
                     }
                     // The other records on the edges just split move to the part that holds their
                     // point, so crossings on one edge are chained.
-                    foreach (NewEdges other in neww)
+                    foreach (NewEdges other in newEdgesList)
                     {
                         if (other == ne) continue;
                         narrowToPart(ref other.sv1, ref other.sv2, other.sp, ne.sv1, ne.sv2, newVertex);
@@ -190,7 +190,7 @@ namespace WindowsFormsApplication1.SNetwork
             Program.cloud.sn.rotateNetworkAndSearchInters(conf.angle);
             Graph<SPoint> specialGraph = new Graph<SPoint>();
 
-            SPoint spBegin, spEnd, spLocationBegin, spLocationEnd, lastLocation;
+            SPoint spNext, spEnd, spLocationBegin, spLocationEnd, lastLocation;
             foreach (Sensor s in conf.Sensors)
             {
                 spLocationBegin = conf.GetSPWithLoc(s.b);
@@ -205,10 +205,10 @@ namespace WindowsFormsApplication1.SNetwork
                 lastLocation = spLocationBegin;
                 foreach (MyPointWithDist mpd in s.ActualSPsWithDist)
                 {
-                    spBegin = conf.GetSPWithLoc(mpd.location);
-                    specialGraph.addVertex(spBegin);
-                    specialGraph.addEdge(lastLocation, spBegin);
-                    lastLocation = spBegin;
+                    spNext = conf.GetSPWithLoc(mpd.location);
+                    specialGraph.addVertex(spNext);
+                    specialGraph.addEdge(lastLocation, spNext);
+                    lastLocation = spNext;
                 }
                 // A sensor with no points in between gets a single edge from b to e.
                 if(s.ActualSPsWithDist.Count == 0 )

@@ -27,7 +27,7 @@ namespace WindowsFormsApplication1.SNetwork
             int capacity;
             MyPoint endpointOverlap, beginpointOverlap;
             double distb, diste;
-            MyPointWithDist ditOvlEnd, distOvlBegin;
+            MyPointWithDist distOvlEnd, distOvlBegin;
             foreach (Sensor s in Sensors)
             {
                 overlaps = s.getActualOverlaps();
@@ -64,11 +64,11 @@ namespace WindowsFormsApplication1.SNetwork
                     distb = Distances.distance(s.b, beginpointOverlap);
                     diste = Distances.distance(s.b, endpointOverlap);
                     distOvlBegin = new MyPointWithDist(beginpointOverlap,distb);
-                    ditOvlEnd = new MyPointWithDist(endpointOverlap, diste);
+                    distOvlEnd = new MyPointWithDist(endpointOverlap, diste);
                     distOvlBegin.Acters = o.Acters.ToList();
-                    ditOvlEnd.Acters = o.Acters.ToList();
+                    distOvlEnd.Acters = o.Acters.ToList();
                     s.addMyPointWithDist(distOvlBegin);
-                    s.addMyPointWithDist(ditOvlEnd);
+                    s.addMyPointWithDist(distOvlEnd);
                 }
                 // The sort relies on MyPointWithDist being comparable. makeGraph and
                 // makeSpecialGraph walk this list in order to chain edges from b to e.

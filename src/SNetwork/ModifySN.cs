@@ -94,8 +94,8 @@ namespace WindowsFormsApplication1.SNetwork
 
             if (firsteToAdd || firstbToAdd)
             {
-                MyPoint lainte = firsteToAdd ? over.ls.e : over.ls.b;
-                double dist = MyMath.Distances.distance(first.b, lainte);
+                MyPoint overlapPoint = firsteToAdd ? over.ls.e : over.ls.b;
+                double dist = MyMath.Distances.distance(first.b, overlapPoint);
                 double actLen = first.getLength();
                 // The point is stored as a fraction along the sensor from b, so it can be placed
                 // again after rotating back; distance 3 on length 6 gives ratio 0.5, the midpoint.
@@ -106,7 +106,7 @@ namespace WindowsFormsApplication1.SNetwork
                 MyPoint jumpP = new MyPoint(first.b.x + jumpRatio * (first.e.x - first.b.x), first.b.y + jumpRatio * (first.e.y - first.b.y));
                 MyMath.MyPointWithDist mpwd = new MyMath.MyPointWithDist(jumpP, dist);
                 mpwd.AddedAsEventLocation = true;
-                mpwd.ForAddeqSPs.Add(new SPoint(null, null, null, ev.angle, lainte));
+                mpwd.ForAddeqSPs.Add(new SPoint(null, null, null, ev.angle, overlapPoint));
                 mpwdsToAdd.Add(new MPWDWithSensor(mpwd, first));
             }
             if (seceToAdd || secbToAdd)
@@ -114,16 +114,16 @@ namespace WindowsFormsApplication1.SNetwork
                 // The first block may have rotated back already; the ratio is taken at the event
                 // angle.
                 sn.rotateNetwork(ev.angle);
-                MyPoint lainte = seceToAdd ? over.ls.e : over.ls.b;
+                MyPoint overlapPoint = seceToAdd ? over.ls.e : over.ls.b;
 
-                double dist = MyMath.Distances.distance(second.b, lainte);
+                double dist = MyMath.Distances.distance(second.b, overlapPoint);
                 double actLen = second.getLength();
                 double jumpRatio = dist / actLen;
                 sn.rotateNetwork(originalRotate);
                 MyPoint jumpP = new MyPoint(second.b.x + jumpRatio * (second.e.x - second.b.x), second.b.y + jumpRatio * (second.e.y - second.b.y));
                 MyMath.MyPointWithDist mpwd = new MyMath.MyPointWithDist(jumpP, dist);
                 mpwd.AddedAsEventLocation = true;
-                mpwd.ForAddeqSPs.Add(new SPoint(null, null, null, ev.angle, lainte));
+                mpwd.ForAddeqSPs.Add(new SPoint(null, null, null, ev.angle, overlapPoint));
                 mpwdsToAdd.Add(new MPWDWithSensor(mpwd, second));
             }
             return mpwdsToAdd;

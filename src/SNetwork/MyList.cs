@@ -41,17 +41,17 @@ namespace WindowsFormsApplication1.SNetwork
                 start =l2.IndexOf(l1.First(), start+1);
                 // When no further occurrence exists the search falls back to index 0.
                 if (start == -1) start = 0;
-                bool temp1 = true;
-                bool temp2 = true;
+                bool sameForward = true;
+                bool sameBackward = true;
                 for (int i = 0; i < l1.Count; i++)
                 {
                     if(!l1.ElementAt(i).Equals(l2.ElementAt((i + start) % l2.Count)))
-                        temp1 = false;
+                        sameForward = false;
                     // Walks l2 backwards from start to test reversed order.
                     if (!l1.ElementAt(i).Equals(l2.ElementAt((-i +start+l2.Count) % l2.Count)))
-                        temp2 = false;
+                        sameBackward = false;
                 }
-                if (temp1 || temp2)
+                if (sameForward || sameBackward)
                     return true;
             }
 

@@ -94,12 +94,12 @@ namespace WindowsFormsApplication1.SNetwork
         /// <param name="eT"></param>
         public void SetFields(MyPoint bT, MyPoint eT, Boolean direction, double angle)
         {
-            double est = Parameters.myconst;
+            double myconst = Parameters.myconst;
             RotDirection = direction;
             this.DetectAngle = 0;
             // Only the x coordinates are scaled by Parameters.myconst; y stays as given.
-            this.InitialBegin = new MyPoint(bT.x * est, bT.y);
-            this.InitialEnd = new MyPoint(eT.x * est, eT.y);
+            this.InitialBegin = new MyPoint(bT.x * myconst, bT.y);
+            this.InitialEnd = new MyPoint(eT.x * myconst, eT.y);
             this.eTriangleNetPoint = eT;
             this.bTriangleNetPoint = bT;
             

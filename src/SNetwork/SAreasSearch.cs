@@ -302,37 +302,37 @@ namespace WindowsFormsApplication1.SNetwork
                         sa.computeIndexesOfSpecEgdes(conf.SpecialGraph);
                         sa.neighbours=new List<int>();
                     }
-                    foreach (var ro in conf.SpecialSAreas)
+                    foreach (var sa1 in conf.SpecialSAreas)
                     {
-                        foreach (var tr in conf.SpecialSAreas)
+                        foreach (var sa2 in conf.SpecialSAreas)
                         {
-                            if (!ro.Equals(tr))
+                            if (!sa1.Equals(sa2))
                             {
-                                if (SimpleArea.hasCommonExtraEdge(ro, tr))
+                                if (SimpleArea.hasCommonExtraEdge(sa1, sa2))
                                 {
-                                    if (!tr.neighbours.Contains(ro.index))
+                                    if (!sa2.neighbours.Contains(sa1.index))
                                     {
-                                        tr.neighbours.Add(ro.index);
+                                        sa2.neighbours.Add(sa1.index);
                                     }
-                                    if (!ro.neighbours.Contains(tr.index))
+                                    if (!sa1.neighbours.Contains(sa2.index))
                                     {
-                                        ro.neighbours.Add(tr.index);
+                                        sa1.neighbours.Add(sa2.index);
                                     }
                                     // Neighbour lists are merged both ways, so areas connected
                                     // through a shared edge end up with the union of each other's
                                     // neighbours, and may list their own index.
-                                    foreach (int otherSAIndex in ro.neighbours)
+                                    foreach (int otherSAIndex in sa1.neighbours)
                                     {
-                                        if (!tr.neighbours.Contains(otherSAIndex))
+                                        if (!sa2.neighbours.Contains(otherSAIndex))
                                         {
-                                            tr.neighbours.Add(otherSAIndex);
+                                            sa2.neighbours.Add(otherSAIndex);
                                         }
                                     }
-                                    foreach (int otherSAIndex in tr.neighbours)
+                                    foreach (int otherSAIndex in sa2.neighbours)
                                     {
-                                        if (!ro.neighbours.Contains(otherSAIndex))
+                                        if (!sa1.neighbours.Contains(otherSAIndex))
                                         {
-                                            ro.neighbours.Add(otherSAIndex);
+                                            sa1.neighbours.Add(otherSAIndex);
                                         }
                                     }
                                 }
@@ -353,25 +353,25 @@ namespace WindowsFormsApplication1.SNetwork
         {
             List<SPoint> sps = sa.V.First().getEqSPsWithAngle(SpecialGraph.angleOfConf);
             bool foundSPIndex = false;
-            bool temp = false;
-            SPoint tempSP = null;
+            bool allEq = false;
+            SPoint eqSP = null;
             foreach (SPoint s in sps)
             {
-                temp = true;
+                allEq = true;
                 foreach (SPoint sp in sa.V)
                 {
                     // Special points and points added as event locations count as matching any
                     // candidate.
                     if (!sp.hasEqSP(s)&&!sp.speacial&&!sp.AddedAsEventLocation)
                     {
-                        temp = false;
+                        allEq = false;
                         break;
                     }
                 }
-                if (temp)
+                if (allEq)
                 {
                     foundSPIndex = true;
-                    tempSP = s;
+                    eqSP = s;
                     break;
                 }
             }
@@ -388,7 +388,7 @@ namespace WindowsFormsApplication1.SNetwork
                 // Modulo closes the polygon so the last vertex pairs with the first.
                 spE=sa.V.ElementAt((i+1) % sa.V.Count);
                 index=SpecialGraph.getIndexOfExtraEdge(spB,spE);
-                if(index==tempSP.GraphIndex)
+                if(index==eqSP.GraphIndex)
                     return true;
                 
             }

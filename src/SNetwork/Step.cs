@@ -354,14 +354,14 @@ namespace WindowsFormsApplication1.SNetwork
                 if (SecondL1 == null || SecondL2 == null || SecondL3 == null)
                     return;
 
-                bool r = SecondL1.Equals(SecondL2) && SecondL1.Equals(SecondL3) && SecondL2.Equals(SecondL3);//ze sa zakoncujuoci uhol pretli dva segmendy
-                bool r2 = FirstL1.Equals(FirstL2) && FirstL1.Equals(FirstL3) && FirstL2.Equals(FirstL3);//to su body ktore zacali danu akciu
+                bool sameInSecond = SecondL1.Equals(SecondL2) && SecondL1.Equals(SecondL3) && SecondL2.Equals(SecondL3);//ze sa zakoncujuoci uhol pretli dva segmendy
+                bool sameInFirst = FirstL1.Equals(FirstL2) && FirstL1.Equals(FirstL3) && FirstL2.Equals(FirstL3);//to su body ktore zacali danu akciu
 
 
 
                 // The three points are apart in the first step but coincide in the second, so the
                 // event is placed at the second angle.
-                if (!r2 && r)
+                if (!sameInFirst && sameInSecond)
                 {
                     e = new Event(Secound.angle, Event.UNDEFINED, FirstL2);
                     e.addActer(s1);
@@ -372,7 +372,7 @@ namespace WindowsFormsApplication1.SNetwork
 
 
 
-                if (!r2 && !r)
+                if (!sameInFirst && !sameInSecond)
                 {
                     double x1, x2;//priamka z priesecniku spajajucej ost snzorov s1,s2,s3 x1,x2 ako konce uhlu ktory bude skumany
                     double x;
